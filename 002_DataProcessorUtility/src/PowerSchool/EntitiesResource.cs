@@ -1,0 +1,7 @@
+namespace DataProcessor.Utility.PowerSchool
+{
+    public abstract class EntitiesResource
+    {
+        public abstract string SerializeEntities();
+    }
+}

@@ -1,0 +1,10 @@
+using Shared.Resource;
+using System.Collections.Generic;
+
+namespace DataProcessor.Utility.VerificationRules
+{
+    public interface IFileHeaderValidationRule
+    {
+        List<ValidationMessage> Execute(List<string> headers);
+    }
+}

@@ -1,0 +1,10 @@
+using Shared.Resource;
+using System.Collections.Generic;
+
+namespace DataProcessor.Utility.VerificationRules
+{
+    public interface IFileMetadataValidationRule
+    {
+        List<ValidationMessage> Execute(int fileRowCount);
+    }
+}

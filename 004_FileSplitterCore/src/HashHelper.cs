@@ -1,0 +1,25 @@
+using System;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace FileSplitter.Core
+{
+    public class HashHelper
+    {
+        SHA256 md5;
+        int numOfBuckets;
+        public HashHelper(int buckets)
+        {
+            md5 = SHA256.Create();
+            this.numOfBuckets = buckets;
+        }
+
+        public int GetBucket(string id)
+        {
+            var computedHash = md5.ComputeHash(Encoding.UTF8.GetBytes(id));
+            var val  =Math.Abs( BitConverter.ToInt32(computedHash,0));
+            return val%numOfBuckets;
+        }
+        
+    }
+}

@@ -1,0 +1,7 @@
+namespace FileSplitter.Core
+{
+    public interface IFileProcessor
+    {
+        bool WriteRecords(int partitions);
+    }
+}

@@ -1,0 +1,13 @@
+namespace Shared.Core.Security
+{
+    public enum ResourceType
+    {
+        Directory,
+        MyFiles,
+        RootSite,
+        Mail,
+        OneNote,
+        FedGraph,
+        Classroom,
+    }
+}

@@ -1,0 +1,99 @@
+using System.IO;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Web;
+
+namespace Shared.Core.Utilities
+{
+    public class Metadata
+    {
+        public string MediaType { get; set; }
+    }
+
+    public class StreamWithMetadata
+    {
+        public Stream Stream { get; set; }
+        public Metadata Metadata { get; } = new Metadata();
+    }
+
+    public static class Headers
+    {
+        public static void SetHeader(HttpResponseMessage responseMsg, string header, string value)
+        {
+            Check.IfNull(responseMsg).ThrowArgumentNullException(nameof(responseMsg));
+            Check.IfNull(header).ThrowArgumentNullException(nameof(header));
+            Check.IfNull(value).ThrowArgumentNullException(nameof(value));
+
+            responseMsg.Headers.Remove(header);
+            responseMsg.Headers.Add(header, value);
+        }
+
+        public static void SetHeader(HttpRequest request, string header, string value)
+        {
+            Check.IfNull(request).ThrowArgumentNullException(nameof(request));
+            Check.IfNull(header).ThrowArgumentNullException(nameof(header));
+            Check.IfNull(value).ThrowArgumentNullException(nameof(value));
+
+            request.Headers.Set(header, value);
+        }
+
+        public static void SetHeader(HttpRequestMessage requestMsg, string header, string value)
+        {
+            Check.IfNull(requestMsg).ThrowArgumentNullException(nameof(requestMsg));
+            Check.IfNull(header).ThrowArgumentNullException(nameof(header));
+            Check.IfNull(value).ThrowArgumentNullException(nameof(value));
+
+            requestMsg.Headers.Remove(header);
+            requestMsg.Headers.Add(header, value);
+        }
+
+        public static void SetHeader(HttpResponse response, string header, string value)
+        {
+            Check.IfNull(response).ThrowArgumentNullException(nameof(response));
+            Check.IfNull(header).ThrowArgumentNullException(nameof(header));
+            Check.IfNull(value).ThrowArgumentNullException(nameof(value));
+
+            response.Headers.Set(header, value);
+        }
+
+        public static string GetHeader(HttpRequest request, string header)
+        {
+            Check.IfNull(request).ThrowArgumentException(nameof(request));
+
+            var values = request.Headers.GetValues(header);
+            return values != null ? System.Linq.Enumerable.First(System.Linq.Enumerable.DefaultIfEmpty(values)) : null;
+        }
+
+        public static string GetHeader(HttpRequestHeaders requestHeaders, string header)
+        {
+            Check.IfNull(requestHeaders).ThrowArgumentException(nameof(requestHeaders));
+
+            var values = default(System.Collections.Generic.IEnumerable<string>);
+            if (!requestHeaders.TryGetValues(header, out values))
+            {
+                return null;
+            }
+
+            return System.Linq.Enumerable.First(values);
+        }
+
+        public static string GetHeader(System.Net.Http.Headers.HttpResponseHeaders responseHeaders, string header)
+        {
+            Check.IfNull(responseHeaders).ThrowArgumentException(nameof(responseHeaders));
+
+            var values = default(System.Collections.Generic.IEnumerable<string>);
+            if (!responseHeaders.TryGetValues(header, out values))
+            {
+                return null;
+            }
+
+            return System.Linq.Enumerable.First(values);
+        }
+
+        public static string GetHeader(System.Collections.Specialized.NameValueCollection headers, string header)
+        {
+            var values = headers.GetValues(header);
+            return values != null ? System.Linq.Enumerable.First(values) : null;
+        }
+    }
+}

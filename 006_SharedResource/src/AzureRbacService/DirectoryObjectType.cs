@@ -1,0 +1,10 @@
+namespace Shared.Resource.AzureRbacService
+{
+    public enum DirectoryObjectType
+    {
+        ServicePrincipal,
+        User,
+        Group,
+        AdministrativeUnit,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Shared.Resource
+{
+    public sealed class ExtendedHttpStatusCodes
+    {
+        public const int InsufficientStorage = 507;
+    }
+}

@@ -1,0 +1,85 @@
+namespace Shared.Resource.GraphResources
+{
+    public static class EduExtensions
+    {
+        public const string Address = ExtensionPrefix + "Education_Address";
+        public const string AnchorId = ExtensionPrefix + "Education_AnchorId";
+        public const string City = ExtensionPrefix + "Education_City";
+        public const string ContactOf = ExtensionPrefix + "Education_ContactOf";
+        public const string ContactSyncSourceId = ExtensionPrefix + "Education_SyncSource_ContactId";
+        public const string ContactType = ExtensionPrefix + "Education_ContactType";
+        public const string Country = ExtensionPrefix + "Education_Country";
+        public const string CountryCode = ExtensionPrefix + "Education_CountryCode";
+        public const string CourseDescription = ExtensionPrefix + "Education_CourseDescription";
+        public const string CourseName = ExtensionPrefix + "Education_CourseName";
+        public const string CourseNumber = ExtensionPrefix + "Education_CourseNumber";
+        public const string CourseSubject = ExtensionPrefix + "Education_CourseSubject";
+        public const string CourseSyncSourceId = ExtensionPrefix + "Education_SyncSource_CourseId";
+        public const string DateOfBirth = ExtensionPrefix + "Education_DateOfBirth";
+        public const string DistrictSyncSourceId = ExtensionPrefix + "Education_SyncSource_DistrictId";
+        public const string EducationObjectType = ExtensionPrefix + "Education_ObjectType";
+        public const string Email = ExtensionPrefix + "Education_Email";
+        public const string EnglishLanguageLearnersStatus = ExtensionPrefix + "Education_EnglishLanguageLearnersStatus";
+        public const string Fax = ExtensionPrefix + "Education_Fax";
+        public const string FederalRace = ExtensionPrefix + "Education_FederalRace";
+        public const string Gender = ExtensionPrefix + "Education_Gender";
+        public const string Grade = ExtensionPrefix + "Education_Grade";
+        public const string GradeHigh = ExtensionPrefix + "Education_HighestGrade";
+        public const string GradeLow = ExtensionPrefix + "Education_LowestGrade";
+        public const string GraduationYear = ExtensionPrefix + "Education_GraduationYear";
+        public const string IsPhonePrimary = ExtensionPrefix + "Education_IsPhonePrimary";
+        public const string MailingAddress = ExtensionPrefix + "Education_MailingAddress";
+        public const string MailingCity = ExtensionPrefix + "Education_MailingCity";
+        public const string MailingCountry = ExtensionPrefix + "Education_MailingCountry";
+        public const string MailingLatitude = ExtensionPrefix + "Education_MailingLatitude";
+        public const string MailingLongitude = ExtensionPrefix + "Education_MailingLongitude";
+        public const string MailingState = ExtensionPrefix + "Education_MailingState";
+        public const string MailingZip = ExtensionPrefix + "Education_MailingZip";
+        public const string MiddleName = ExtensionPrefix + "Education_MiddleName";
+        public const string ParentOf = ExtensionPrefix + "Education_ParentOf";
+        public const string ParentSyncSourceId = ExtensionPrefix + "Education_SyncSource_ParentId";
+        public const string PasswordPolicy = ExtensionPrefix + "Education_PasswordPolicy";
+        public const string Period = ExtensionPrefix + "Education_Period";
+        public const string Phone = ExtensionPrefix + "Education_Phone";
+        public const string PhoneType = ExtensionPrefix + "Education_PhoneType";
+        public const string PrincipalEmail = ExtensionPrefix + "Education_SchoolPrincipalEmail";
+        public const string PrincipalName = ExtensionPrefix + "Education_SchoolPrincipalName";
+        public const string PrincipalSyncSourceId = ExtensionPrefix + "Education_SchoolPrincipalSyncSourceId";
+        public const string Relationship = ExtensionPrefix + "Education_Relationship";
+        public const string ResidenceAddress = ExtensionPrefix + "Education_ResidenceAddress";
+        public const string ResidenceCity = ExtensionPrefix + "Education_ResidenceCity";
+        public const string ResidenceCountry = ExtensionPrefix + "Education_ResidenceCountry";
+        public const string ResidenceLatitude = ExtensionPrefix + "Education_ResidenceLatitude";
+        public const string ResidenceLongitude = ExtensionPrefix + "Education_ResidenceLongitude";
+        public const string ResidenceState = ExtensionPrefix + "Education_ResidenceState";
+        public const string ResidenceZip = ExtensionPrefix + "Education_ResidenceZip";
+        public const string SchoolNationalCenterForEducationStatisticsId = ExtensionPrefix + "Education_SchoolNationalCenterForEducationStatisticsId";
+        public const string SchoolNumber = ExtensionPrefix + "Education_SchoolNumber";
+        public const string SchoolSyncSourceId = ExtensionPrefix + "Education_SyncSource_SchoolId";
+        public const string SchoolZone = ExtensionPrefix + "Education_SchoolZone";
+        public const string SecondaryId = ExtensionPrefix + "Education_SecondaryId";
+        public const string SectionName = ExtensionPrefix + "Education_SectionName";
+        public const string SectionNumber = ExtensionPrefix + "Education_SectionNumber";
+        public const string SectionSyncSourceId = ExtensionPrefix + "Education_SyncSource_SectionId";
+        public const string SISSyncSource = ExtensionPrefix + "Education_SyncSource";
+        public const string State = ExtensionPrefix + "Education_State";
+        public const string StateId = ExtensionPrefix + "Education_StateId";
+        public const string Status = ExtensionPrefix + "Education_Status";
+        public const string StudentNumber = ExtensionPrefix + "Education_StudentNumber";
+        public const string StudentStatus = ExtensionPrefix + "Education_StudentStatus";
+        public const string StudentSyncSourceId = ExtensionPrefix + "Education_SyncSource_StudentId";
+        public const string TeacherNumber = ExtensionPrefix + "Education_TeacherNumber";
+        public const string TeacherQualification = ExtensionPrefix + "Education_TeacherQualification";
+        public const string TeacherStatus = ExtensionPrefix + "Education_TeacherStatus";
+        public const string TeacherSyncSourceId = ExtensionPrefix + "Education_SyncSource_TeacherId";
+        public const string TermEndDate = ExtensionPrefix + "Education_TermEndDate";
+        public const string TermName = ExtensionPrefix + "Education_TermName";
+        public const string TermStartDate = ExtensionPrefix + "Education_TermStartDate";
+        public const string TermSyncSourceId = ExtensionPrefix + "Education_SyncSource_TermId";
+        public const string TextEnabled = ExtensionPrefix + "Education_TextEnabled";
+        public const string Title = ExtensionPrefix + "Education_Title";
+        public const string Zip = ExtensionPrefix + "Education_Zip";
+
+        private const string ExtensionPrefix = "extension_fe2174665583431c953114ff7268b7b3_";
+    }
+}

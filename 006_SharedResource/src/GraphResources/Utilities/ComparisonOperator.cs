@@ -1,0 +1,10 @@
+namespace Shared.Resource.GraphResources.Utilities
+{
+    public enum ComparisonOperator
+    {
+        Eq,
+        Ge,
+        Le,
+        Startswith,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Shared.Resource.GraphResources.Utilities
+{
+    public enum LogicalOperator
+    {
+        And,
+        Or,
+    }
+}

@@ -1,0 +1,25 @@
+using Microsoft.Azure.ActiveDirectory.GraphClient.Education;
+
+namespace Shared.Resource.GraphResources.Utilities
+{
+    public class QueryOption
+    {
+        public ComparisonOperator ComparisonOperator { get; set; }
+        public LogicalOperator LogicalOperator { get; set; }
+        public string Name { get; set; }
+        public QueryType QueryType { get; set; }
+        public string Value { get; set; }
+
+        public Microsoft.Azure.ActiveDirectory.GraphClient.Education.QueryOption ToAADQueryOption()
+        {
+            return new Microsoft.Azure.ActiveDirectory.GraphClient.Education.QueryOption
+            {
+                ComparisonOperator = ComparisonOperator,
+                LogicalOperator = LogicalOperator,
+                Name = Name,
+                QueryType = QueryType,
+                Value = Value
+            };
+        }
+    }
+}

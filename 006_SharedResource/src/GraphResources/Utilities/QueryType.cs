@@ -1,0 +1,10 @@
+namespace Shared.Resource.GraphResources.Utilities
+{
+    public enum QueryType
+    {
+        Filter,
+        Paging,
+        OrderBy,
+        Search,
+    }
+}

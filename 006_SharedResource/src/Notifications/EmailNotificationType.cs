@@ -1,0 +1,8 @@
+namespace Shared.Resource.Notifications
+{
+    public enum EmailNotificationType
+    {
+        Digest = 1,
+        QuarantinedProfile = 2,
+    }
+}

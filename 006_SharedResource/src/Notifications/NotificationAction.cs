@@ -1,0 +1,9 @@
+namespace Shared.Resource.Notifications
+{
+    public enum NotificationAction
+    {
+        Enable = 1,
+        Update = 2,
+        Disable = 3,
+    }
+}

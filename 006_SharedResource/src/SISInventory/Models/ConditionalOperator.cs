@@ -1,0 +1,9 @@
+namespace Shared.Resource.SISInventory.Models
+{
+    public enum ConditionalOperator
+    {
+        Equals,
+        NotEquals,
+        In,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Shared.Resource.SISInventory.Models
+{
+    public enum SchemaMappingConsolidationBehaviorType
+    {
+        None,
+        UsingMappingIdentifiers,
+    }
+}

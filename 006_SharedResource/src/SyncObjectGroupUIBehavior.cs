@@ -1,0 +1,8 @@
+namespace Shared.Resource
+{
+    public enum SyncObjectGroupUIBehavior
+    {
+        None = 0,
+        CheckBox = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace SyncExtractor
+{
+    public enum UIFieldType
+    {
+        Text = 0,
+        Password = 1,
+    }
+}
