@@ -31,7 +31,7 @@ namespace FileSplitter.Core
 
         public void AppendCSVRecordChunk(List<dynamic> record)
         {
-            var csvConfig = new CsvConfiguration(CultureInfo.CurrentCulture)
+            var csvConfig = new CsvConfiguration(CultureInfo.InvariantCulture)
             {
                 HasHeaderRecord = false,
             };
