@@ -7,7 +7,6 @@ using Microsoft.Azure.ActiveDirectory.GraphClient;
 using Microsoft.Azure.ActiveDirectory.GraphClient.Education;
 using Shared.Resource;
 using Shared.Resource.DataProcessor;
-using Shared.Resource.SchoolProfileService;
 using Shared.Resource.SISInventory.Models;
 using Shared.Resource.SyncProfileService;
 using Intune = Microsoft.Azure.ActiveDirectory.GraphClient.Education.Intune;

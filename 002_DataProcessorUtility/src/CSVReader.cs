@@ -30,7 +30,7 @@ namespace DataProcessor.Utility
         /// </summary>
         /// <param name="source">The csv file source.</param>
         /// <param name="schema">Defines the schema for this specific sync process.</param>
-        public CSVReader(ISource source, SyncSchemaResource schema)
+        public CSVReader(ISource source, SyncSchemaResource schema = null)
         {
             this.source = source;
             this.schema = schema;
@@ -374,6 +374,7 @@ namespace DataProcessor.Utility
                                     Description = e.Message,
                                     RowData = new List<ErrorDataRow> { new ErrorDataRow { RowNumber = rowNumber } }
                                 });
+                            rowNumber++;
                         }
                     }
                 }

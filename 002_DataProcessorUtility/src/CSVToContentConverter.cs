@@ -9,13 +9,12 @@ namespace DataProcessor.Utility
     using System.Text.RegularExpressions;
     using DataProcessor.Utility.DataModels;
     using DataProcessor.Utility.Expressions;
-    using Shared.Core.Logging.EventTrace;
+    using Shared.Core.Logging;
     using Shared.Core.Utilities;
     using Shared.Resource;
     using Shared.Resource.DataProcessor;
     using Shared.Resource.SISInventory.Models;
     using Shared.Resource.SyncProfileService;
-    using Shared.Resource.SyncProfileService.ResourceInitializers.AvroSchema;
     using Shared.Utility.Helpers;
     public class CSVToContentConverter : ICSVToContentConverter
     {
@@ -705,6 +704,7 @@ namespace DataProcessor.Utility
                         else if (joiningPropertyMappings.Any() && joiningCsvData.Any())
                         {
                             var isNonEmpty = false;
+                            var joinedRows = new List<Dictionary<string, string>> { row };
 
                             foreach (var joiningPropertyMapping in joiningPropertyMappings)
                             {
@@ -713,6 +713,7 @@ namespace DataProcessor.Utility
                                 if (!string.IsNullOrWhiteSpace(joiningValues))
                                 {
                                     var individualJoiningValues = joiningPropertyMapping.DisableMultipleTargetRowGeneration ? new string[] { joiningValues.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).First() } : joiningValues.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                                    joinedRows = joinedRows.SelectMany(joinedRow => individualJoiningValues.Select(joiningValue => new Dictionary<string, string>(joinedRow) { [joiningPropertyMapping.Source] = joiningValue })).ToList();
                                     foreach (var joiningValue in individualJoiningValues)
                                     {
                                         row[joiningPropertyMapping.Source] = joiningValue;
@@ -723,8 +724,11 @@ namespace DataProcessor.Utility
 
                             if (isNonEmpty)
                             {
-                                var targetRowData = this.GetTargetRowData(mappedProperties, row, joiningPropertyMappings, joiningCsvData);
-                                targetCSVFileModel.Add(targetRowData);
+                                foreach (var joinedRow in joinedRows.Where(joinedRow => joiningPropertyMappings.Any(mapping => CSVToContentConverterHelper.CheckIfJoiningValueExists(joinedRow[mapping.Source], joiningCsvData))))
+                                {
+                                    var targetRowData = this.GetTargetRowData(mappedProperties, joinedRow, joiningPropertyMappings, joiningCsvData);
+                                    targetCSVFileModel.Add(targetRowData);
+                                }
                             }
                             else if (alwaysGenerateTargetRow)
                             {
@@ -945,7 +949,7 @@ namespace DataProcessor.Utility
                         if (property.Reference.IsReference && referenceRows != null)
                         {
                             var joiningValue = CSVToContentConverterHelper.DetermineJoiningValue(sourceRow, joiningPropertyMappings, property);
-                            if (joiningValue != null && referenceRows[property.Reference.MappingName].ContainsKey(joiningValue))
+                            if (joiningValue != null && referenceRows.ContainsKey(property.Reference.MappingName) && referenceRows[property.Reference.MappingName].ContainsKey(joiningValue))
                             {
                                 keyValue = referenceRows[property.Reference.MappingName][joiningValue][key];
                             }
@@ -965,7 +969,7 @@ namespace DataProcessor.Utility
                     if (property.Reference.IsReference && referenceRows != null)
                     {
                         var joiningValue = CSVToContentConverterHelper.DetermineJoiningValue(sourceRow, joiningPropertyMappings, property);
-                        if (joiningValue != null && referenceRows[property.Reference.MappingName].ContainsKey(joiningValue))
+                        if (joiningValue != null && referenceRows.ContainsKey(property.Reference.MappingName) && referenceRows[property.Reference.MappingName].ContainsKey(joiningValue))
                         {
                             value = referenceRows[property.Reference.MappingName][joiningValue][property.Source];
                         }

@@ -141,7 +141,7 @@ namespace DataProcessor.Utility
                 concurrentRowDataList.Add(rowData);
             });
 
-            return concurrentRowDataList.ToLookup(rowData => rowData.SyncSourceId).Select(groupedRowData => groupedRowData.First()).ToList();
+            return concurrentRowDataList.ToLookup(rowData => rowData.SyncSourceId).SelectMany(groupedRowData => string.IsNullOrEmpty(groupedRowData.Key) ? groupedRowData : groupedRowData.Take(1)).ToList();
         }
 
         private async Task<ResourceAccessor> GetAccessor(string tenantId)

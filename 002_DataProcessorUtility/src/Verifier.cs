@@ -57,7 +57,7 @@ namespace DataProcessor.Utility
                 sourceEntity => !validAADEntities.Any(aadEntity => aadEntity.SyncSourceId.Equals(sourceEntity.SyncSourceId))))
             {
                 var errorMessage = new ErrorEntry();
-                errorMessage.ErrorsInSource.Add("Found in source file but missing in directory " + sourceEntity.SyncSourceId);
+                errorMessage.ErrorsInTarget.Add("Found in source file but missing in directory " + sourceEntity.SyncSourceId);
 
                 errorList.Add(errorMessage);
             }

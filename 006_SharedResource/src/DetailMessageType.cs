@@ -17,6 +17,19 @@ namespace Shared.Resource
         UnsupportedCharacters = 12,
         UserAccountNotFound = 13,
         SelfReferencingData = 14,
-        IncorrectPhoneNumberFormat = 15
+        IncorrectPhoneNumberFormat = 15,
+        InvalidEnum = 16,
+        ErrorDataFormat = IncorrectDataFormat,
+        ErrorHeaderMissing = MissingHeader,
+        ErrorHeaderNotFound = MissingColumn,
+        ErrorDataMissing = MissingData,
+        NonUniqueDataError = NonUniqueData,
+        DataMalformed = DataMisaligned,
+        ParsingError = MalformedLine,
+        Exception = RowProcessingError,
+        RowCountLimitExceeded = FileRowCountLimitExceeded,
+        ForeignKeyConstrainError = ReferencedDataNotFound,
+        SelfReferencingDataError = SelfReferencingData,
+        MissingUserRecord = UserAccountNotFound
     }
 }

@@ -7,6 +7,12 @@ namespace Shared.Resource
         Error = 2,
         Exception = 3,
         Critical = 4,
-        SyncError = 5
+        SyncError = 5,
+        CriticalError = Critical,
+        FatalError = Critical,
+        Stop = Critical,
+        DataValidationError = Error,
+        DefFormatError = Error,
+        ErrorBlob = Error
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using static Shared.Resource.SISInventory.Constants;
 using Models = Shared.Resource.SISInventory.Models;
 using System.Threading.Tasks;
 

@@ -96,7 +96,7 @@ namespace DataProcessor.Utility.VerificationRules
 								var message = new ValidationMessage()
 								{
 									DetailMessageType = DetailMessageType.ErrorDataMissing,
-									Type = MessageTypeOnFailure,
+									Type = messageType,
 									Description = string.Format(Resource.ValidationMessage_ConditionalConstraintError, constraint.MinimumValuesRequired, constraint.CoupledEntityProperties, constraint.DependentEntityProperty, constraint.DependentEntityPropertyValues, referenceRule.ReferenceFileName),
 									RowData = new List<ErrorDataRow>
 									{
@@ -162,7 +162,7 @@ namespace DataProcessor.Utility.VerificationRules
 					while (!parser.EndOfData)
 					{
 						values = parser.ReadFields();
-						var index = header.IndexOf(referenceProperty);
+						var index = header.FindIndex(column => column.Equals(referenceProperty, StringComparison.OrdinalIgnoreCase));
 						if (index < 0)
 						{
 							continue;

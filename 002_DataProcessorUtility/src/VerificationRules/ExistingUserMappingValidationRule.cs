@@ -5,7 +5,6 @@ using DataProcessor.Utility.Expressions;
 using Shared.Resource;
 using Shared.Resource.DataProcessor;
 using Shared.Resource.SISInventory.Models;
-using Shared.Utility;
 
 namespace DataProcessor.Utility.VerificationRules
 {

@@ -146,7 +146,7 @@ namespace DataProcessor.Utility.VerificationRules
 					while (!parser.EndOfData)
 					{
 						values = parser.ReadFields();
-						var index = header.IndexOf(referenceProperty);
+						var index = header.FindIndex(column => column.Equals(referenceProperty, StringComparison.OrdinalIgnoreCase));
 						if (index < 0)
 						{
 							continue;

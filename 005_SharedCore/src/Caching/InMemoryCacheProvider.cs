@@ -47,7 +47,8 @@ namespace Shared.Core.Caching
 
         public IEnumerable<T> GetList<T>(string key)
         {
-            throw new System.NotImplementedException();
+            var jsonStr = Get(key);
+            return string.IsNullOrEmpty(jsonStr) ? null : JsonConvert.DeserializeObject<List<T>>(jsonStr);
         }
 
         public void Invalidate(string key)
@@ -94,7 +95,8 @@ namespace Shared.Core.Caching
         public void SetList<T>(IEnumerable<T> items, TimeSpan? timeToLive = null)
             where T : ICachable
         {
-            throw new System.NotImplementedException();
+            // The list is stored under the entity type's name, the key GetList reads.
+            Set(typeof(T).Name, JsonConvert.SerializeObject(items), timeToLive);
         }
 
         private static string GetKey<T>(string id)

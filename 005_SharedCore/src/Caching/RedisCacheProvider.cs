@@ -6,6 +6,7 @@ using Shared.Core.Models;
 using Shared.Core.Utilities;
 using StackExchange.Redis;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Shared.Core.Caching
@@ -150,6 +151,29 @@ namespace Shared.Core.Caching
             Check.IfNullOrEmptyOrBlank(entity.Id).ThrowArgumentNullException("entity.id");
 
             Set(GetKey<T>(entity.Id), Serialize(entity), timeToLive);
+        }
+
+        /// <summary>
+        /// Gets a serialized list of the entity from the cache
+        /// </summary>
+        /// <typeparam name="T">Type of entities in list to retrieve from cache</typeparam>
+        /// <param name="key">Key that the list of entities is stored under</param>
+        /// <returns>The list of fully deserialized entities, or null when the key is not cached.</returns>
+        public IEnumerable<T> GetList<T>(string key)
+        {
+            string cached = Get(key);
+            return string.IsNullOrEmpty(cached) ? null : Deserialize<List<T>>(cached);
+        }
+
+        /// <summary>
+        /// Serializes and saves a list of entities in the cache, under the name of the entity type (the key GetList reads).
+        /// </summary>
+        /// <typeparam name="T">Type of the entity to save in the cache.</typeparam>
+        /// <param name="items">List of entities to be cached.</param>
+        /// <param name="timeToLive">Expiry that the key will have. Having no value makes the cache persist it forever or until evicition policy is triggered.</param>
+        public void SetList<T>(IEnumerable<T> items, TimeSpan? timeToLive = null) where T : ICachable
+        {
+            Set(typeof(T).Name, Serialize(items), timeToLive);
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace Shared.Core.Filters
                 string userIpAddress = HttpContext.Current.Request.UserHostAddress;
                 if (!MicrosoftIPRange.Contains(userIpAddress))
                 {
-                    filterContext.Result = new HttpStatusCodeResult(HttpStatusCode.BadRequest);
+                    filterContext.Result = new HttpStatusCodeResult((int)HttpStatusCode.BadRequest);
                 }
             }
             base.OnActionExecuting(filterContext);

@@ -18,7 +18,7 @@ namespace Shared.Core.Utilities
 
     public static class Headers
     {
-        public static void SetHeader(HttpResponseMessage responseMsg, string header, string value)
+        public static void SetHeader(this HttpResponseMessage responseMsg, string header, string value)
         {
             Check.IfNull(responseMsg).ThrowArgumentNullException(nameof(responseMsg));
             Check.IfNull(header).ThrowArgumentNullException(nameof(header));
@@ -28,7 +28,7 @@ namespace Shared.Core.Utilities
             responseMsg.Headers.Add(header, value);
         }
 
-        public static void SetHeader(HttpRequest request, string header, string value)
+        public static void SetHeader(this HttpRequest request, string header, string value)
         {
             Check.IfNull(request).ThrowArgumentNullException(nameof(request));
             Check.IfNull(header).ThrowArgumentNullException(nameof(header));
@@ -37,7 +37,7 @@ namespace Shared.Core.Utilities
             request.Headers.Set(header, value);
         }
 
-        public static void SetHeader(HttpRequestMessage requestMsg, string header, string value)
+        public static void SetHeader(this HttpRequestMessage requestMsg, string header, string value)
         {
             Check.IfNull(requestMsg).ThrowArgumentNullException(nameof(requestMsg));
             Check.IfNull(header).ThrowArgumentNullException(nameof(header));
@@ -47,7 +47,7 @@ namespace Shared.Core.Utilities
             requestMsg.Headers.Add(header, value);
         }
 
-        public static void SetHeader(HttpResponse response, string header, string value)
+        public static void SetHeader(this HttpResponse response, string header, string value)
         {
             Check.IfNull(response).ThrowArgumentNullException(nameof(response));
             Check.IfNull(header).ThrowArgumentNullException(nameof(header));
@@ -56,7 +56,7 @@ namespace Shared.Core.Utilities
             response.Headers.Set(header, value);
         }
 
-        public static string GetHeader(HttpRequest request, string header)
+        public static string GetHeader(this HttpRequest request, string header)
         {
             Check.IfNull(request).ThrowArgumentException(nameof(request));
 
@@ -64,7 +64,7 @@ namespace Shared.Core.Utilities
             return values != null ? System.Linq.Enumerable.First(System.Linq.Enumerable.DefaultIfEmpty(values)) : null;
         }
 
-        public static string GetHeader(HttpRequestHeaders requestHeaders, string header)
+        public static string GetHeader(this HttpRequestHeaders requestHeaders, string header)
         {
             Check.IfNull(requestHeaders).ThrowArgumentException(nameof(requestHeaders));
 
@@ -77,7 +77,7 @@ namespace Shared.Core.Utilities
             return System.Linq.Enumerable.First(values);
         }
 
-        public static string GetHeader(System.Net.Http.Headers.HttpResponseHeaders responseHeaders, string header)
+        public static string GetHeader(this System.Net.Http.Headers.HttpResponseHeaders responseHeaders, string header)
         {
             Check.IfNull(responseHeaders).ThrowArgumentException(nameof(responseHeaders));
 
@@ -90,7 +90,7 @@ namespace Shared.Core.Utilities
             return System.Linq.Enumerable.First(values);
         }
 
-        public static string GetHeader(System.Collections.Specialized.NameValueCollection headers, string header)
+        public static string GetHeader(this System.Collections.Specialized.NameValueCollection headers, string header)
         {
             var values = headers.GetValues(header);
             return values != null ? System.Linq.Enumerable.First(values) : null;

@@ -599,7 +599,7 @@ namespace Shared.Core.Utilities
                             }
                             else
                             {
-                                operation.Fail(resultCode: null, properties: null, excep: ex);
+                                operation.Fail(resultSignature: null, resultDetails: null, exception: ex);
                             }
 
                             throw;
@@ -656,7 +656,7 @@ namespace Shared.Core.Utilities
 
             protected virtual CallPerformanceMetric StartPerformanceMetric(string uri, string operationName, string actionName)
             {
-                var callPoint = (_client.OperationType == OperationApiType.InternalApi) ? "InternalWebCall" : "ExternalWebCall";
+                var callPoint = (_client.OperationType == OperationApiType.InternalCall) ? "InternalWebCall" : "ExternalWebCall";
                 var endpoint = Shared.Core.Logging.Utilities.GetHostName(uri, _client);
                 var callPerfMetric = new CallPerformanceMetric(callPoint, _tenandId, _userId, true) { CallPoint = operationName, ServiceName = _client.TargetService, ActionName = actionName, Endpoint = endpoint };
 
@@ -737,14 +737,14 @@ namespace Shared.Core.Utilities
             private static void FailClientOperation(HttpStatusCode statusCode, string responseBody, IEnumerable<string> responseHeaders, Exception exception, Operation operation)
             {
                 var is4xx = (int)statusCode >= 400 && (int)statusCode < 500;
-                var resultState = statusCode == HttpStatusCode.RequestTimeout ? ResultState.TimedOut : is4xx ? ResultState.SoftFailure : ResultState.Failure;
+                var resultState = statusCode == HttpStatusCode.RequestTimeout ? ResultState.Timeout : is4xx ? ResultState.ClientError : ResultState.Failure;
                 var serializedResponse = EventTrace.Serialize(new
                 {
                     responseBody = PiiFormat.Default.ToPiiString(responseBody),
                     responseHeaders = string.Join("; ", responseHeaders)
                 });
                 
-                operation.Fail(resultCode: ((int)statusCode).ToString(), excep: exception, properties: serializedResponse, result: resultState);
+                operation.Fail(resultSignature: ((int)statusCode).ToString(), exception: exception, resultDetails: serializedResponse, failureState: resultState);
             }
 
             private Uri CreateUri(string relativeUri)

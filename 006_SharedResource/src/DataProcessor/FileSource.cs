@@ -92,7 +92,7 @@ namespace Shared.Resource.DataProcessor
         /// </summary>
         public string GetFileName()
         {
-            var segments = this.filePath.Split('\\');
+            var segments = this.filePath.Split('\\', '/');
             var fileName = segments.Last();
 
             return fileName;

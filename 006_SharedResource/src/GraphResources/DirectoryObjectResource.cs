@@ -109,7 +109,7 @@ namespace Shared.Resource.GraphResources
                 // entity so with the GraphName attribute we can let this class be the constistent layer for how 
                 // we access the properties but be able to mirror them to whichever real source entity we are
                 // dealing with.
-                string src_name = pi.GetGraphName();
+                string src_name = PropertyTool.GetGraphName(pi);
 
                 PropertyInfo ret_pi = ret.GetType().GetProperty(src_name);
                 if (ret_pi != null)

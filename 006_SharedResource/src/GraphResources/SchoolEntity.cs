@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using Shared.Core.Logging;
 using Shared.Resource.GraphResources.Utilities;
 using Shared.Resource.OrganizationService;
+using QueryOption = Shared.Resource.GraphResources.Utilities.QueryOption;
 
 namespace Shared.Resource.GraphResources
 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Shared.Core.Resource;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Shared.Resource.SisRestClient
@@ -9,7 +8,7 @@ namespace Shared.Resource.SisRestClient
     /// </summary>
     /// <typeparam name="TData">The type of the data as exchanged with the API.</typeparam>
     [SuppressMessage("Ordering Rules", "SA1201:Elements should appear in the correct order", Justification = "TData is a generic parameter to this class")]
-    public abstract class CleverBaseResource<TData> : Core.Resource.Resource
+    public abstract class CleverBaseResource<TData> : Resource
         where TData : class, new()
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Shared.Resource.SisRestClient
     /// <summary>
     ///     Represents a Clever school list resource.
     /// </summary>
-    public class CleverSchoolListResource : Core.Resource.Resource
+    public class CleverSchoolListResource : Resource
     {
         /// <summary>
         ///     The name of the relation.

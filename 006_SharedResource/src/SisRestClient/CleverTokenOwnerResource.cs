@@ -3,7 +3,7 @@ namespace Shared.Resource.SisRestClient
     /// <summary>
     ///     Represents the owner of a Clever token.
     /// </summary>
-    public class CleverTokenOwnerResource : Core.Resource.Resource
+    public class CleverTokenOwnerResource : Resource
     {
         /// <summary>
         ///     The relationship name associated with this resource type.

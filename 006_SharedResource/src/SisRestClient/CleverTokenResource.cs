@@ -8,7 +8,7 @@ namespace Shared.Resource.SisRestClient
     /// <summary>
     ///     Represents a Clever token.
     /// </summary>
-    public class CleverTokenResource : Core.Resource.Resource
+    public class CleverTokenResource : Resource
     {
         /// <summary>
         ///     The name of the relation for this resource.

@@ -6,7 +6,7 @@ namespace Shared.Resource.SisRestClient
     /// <summary>
     ///     Defines an OAuth request.
     /// </summary>
-    public class OAuthRequestResource : Core.Resource.Resource
+    public class OAuthRequestResource : Resource
     {
         private const string AuthorizationCodeFieldName = "code";
 

@@ -1,4 +1,3 @@
-using Microsoft.AspNet.WebApi.HalJsonldNet;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 

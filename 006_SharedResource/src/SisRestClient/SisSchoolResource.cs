@@ -5,7 +5,7 @@ namespace Shared.Resource.SisRestClient
     /// <summary>
     ///     Represents a school from a SIS API perspective.
     /// </summary>
-    public class SisSchoolResource : Core.Resource.Resource
+    public class SisSchoolResource : Resource
     {
         /// <summary>
         ///     The relationship name associated with this resource type.

@@ -5,7 +5,7 @@ namespace Shared.Resource.SisRestClient
     /// <summary>
     /// Defines a SIS Term.
     /// </summary>
-    public class SisTermResource : Core.Resource.Resource
+    public class SisTermResource : Resource
     {
         /// <summary>
         ///     The relationship name associated with this resource type.

@@ -5,7 +5,7 @@ namespace Shared.Resource.SisRestClient
     /// <summary>
     ///     Represents the results of testing a connection to a SIS API.
     /// </summary>
-    public class SisTestConnectionResultResource : Core.Resource.Resource
+    public class SisTestConnectionResultResource : Resource
     {
         /// <summary>
         ///     The relationship name associated with this resource type.

@@ -14,10 +14,10 @@ namespace Shared.Resource.GraphResources.Utilities
         {
             return new Microsoft.Azure.ActiveDirectory.GraphClient.Education.QueryOption
             {
-                ComparisonOperator = ComparisonOperator,
-                LogicalOperator = LogicalOperator,
+                ComparisonOperator = (Microsoft.Azure.ActiveDirectory.GraphClient.Education.ComparisonOperator)ComparisonOperator,
+                LogicalOperator = (Microsoft.Azure.ActiveDirectory.GraphClient.Education.LogicalOperator)LogicalOperator,
                 Name = Name,
-                QueryType = QueryType,
+                QueryType = (Microsoft.Azure.ActiveDirectory.GraphClient.Education.QueryType)QueryType,
                 Value = Value
             };
         }

@@ -5,5 +5,8 @@ namespace Shared.Resource.SISInventory.Models
         Equals,
         NotEquals,
         In,
+        Is = Equals,
+        Not = NotEquals,
+        Contains = In,
     }
 }

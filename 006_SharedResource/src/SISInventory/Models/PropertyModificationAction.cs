@@ -1,5 +1,3 @@
-using SISInventory.Models;
-
 namespace Shared.Resource.SISInventory.Models
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Shared.Resource.SISInventory.Models.Extraction;
 using Shared.Resource.SyncProfileService;
-using SISInventory.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;

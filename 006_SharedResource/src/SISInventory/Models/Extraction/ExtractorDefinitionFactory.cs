@@ -6,7 +6,6 @@
 namespace Shared.Resource.SISInventory.Models.Extraction
 {
 	using System;
-	using Shared.Resource.SISInventory.Models.Administration;
 
 	public class ExtractorDefinitionFactory
 	{

@@ -1,0 +1,9 @@
+namespace Shared.Resource.SyncProfileService
+{
+    /// <summary>
+    /// An error of a synchronization run.
+    /// </summary>
+    public class SynchronizationError
+    {
+    }
+}
