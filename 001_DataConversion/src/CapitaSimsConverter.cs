@@ -61,7 +61,7 @@ namespace DataConversion
             Check.IfTrue(string.IsNullOrWhiteSpace(destFolderPath) || !Directory.Exists(destFolderPath))
                 .ThrowArgumentException(string.Format(Strings.DestinationFolderNotFound, destFolderPath));
 
-            logger.Log(LogType.Info, Strings.SIMS_BeginConversion);
+            logger.Log(LogType.Message, Strings.SIMS_BeginConversion);
 
             var simsSchoolEntityDef =
                 schema.SchemaDefinition.Single(entityDefinition =>
@@ -95,16 +95,16 @@ namespace DataConversion
 
                 var mappingName = entityMapping.MappingName;
                 var sdsEntity = entityMapping.TargetEntityTypeShortName;
-                logger.Log(LogType.Info, Strings.SIMSProcessingEntity, sdsEntity);
+                logger.Log(LogType.Message, Strings.SIMSProcessingEntity, sdsEntity);
                 var sourceEntities = DataConversionHelper.ParseFile(simsImportPath,
                     SimsExportedFileNames[entity.Name],
                     entity.Name,
                     logger,
                     schema);
                 DataConversionHelper.ExportToTargetCsv(mappingName, sourceEntities, destFolderPath, schema);
-                logger.Log(LogType.Info, Strings.SIMSEntityExported, sdsEntity);
+                logger.Log(LogType.Message, Strings.SIMSEntityExported, sdsEntity, destFolderPath);
             }
-            logger.Log(LogType.Info, Strings.Convert_ConversionComplete, destFolderPath);
+            logger.Log(LogType.Message, Strings.Convert_ConversionComplete, destFolderPath);
         }
 
         private static readonly Dictionary<string, string> SimsExportedFileNames = new Dictionary<string, string>

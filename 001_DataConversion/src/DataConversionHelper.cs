@@ -38,7 +38,7 @@ namespace DataConversion
             }
             var anchorProperty = entityDefinition.EntityProperties.Single(property => property.IsAnchor);
             var filePath = Path.Combine(folderPath, filename);
-            logger.Log(LogType.Info, Strings.Convert_ReadingFileMessage, filename);
+            logger.Log(LogType.Message, Strings.Convert_ReadingFileMessage, filename);
             if (!File.Exists(filePath))
             {
                 if (isRequired)
@@ -54,7 +54,7 @@ namespace DataConversion
             if (actualFileName != filename)
             {
                 logger.Log(LogType.Warning,
-                    string.Format(Strings.Convert_FileNameCaseIncorrect, actualFileName, filename));
+                    string.Format(Strings.Convert_FileNameCaseIncorrect, filename, actualFileName, filename));
             }
 
             var csvReader = new TextFieldParser(filePath) { TextFieldType = FieldType.Delimited };
@@ -111,7 +111,7 @@ namespace DataConversion
             if (string.IsNullOrEmpty(destFileAddress?.EntityDefinition.EntityName))
             {
                 throw new InvalidDataException(
-                    string.Format(Strings.Convert_TargetFileForEntityNotFoundException, entityMapping.TargetEntityTypeShortName));
+                    string.Format(Strings.Convert_TargetFileForEntityNotFoundException, entityMapping.TargetEntityTypeShortName, entityMapping.TargetEntityType));
             }
             var outputFilePath = Path.Combine(destinationFolder, destFileAddress.ResourceAddress);
 

@@ -109,7 +109,7 @@ namespace Common
                     case DataSourceType.CSVClever:
                         this.entitiesToExtract = this.defaultEntitiesToExtractForCleverFormatCSV?.Select(x => x.ToLowerInvariant()).ToList();
                         break;
-                    case DataSourceType.CSV_SDS_V2:
+                    case DataSourceType.SchoolDataSyncV2:
                         this.entitiesToExtract = this.defaultEntitiesToExtractForSDSV2FormatCSV?.Select(x => x.ToLowerInvariant()).ToList();
                         break;
                 }
@@ -306,8 +306,8 @@ namespace Common
                 new RequiredDataInColumnsDataValidationRule(requiredFields, MessageType.Error, true),
                 new RequiredDataInColumnsDataValidationRule(validationFields.Except(requiredFields).ToList(), MessageType.Warning, true),
                 new UniqueDataInColumnsDataValidationRule(uniqueFields, MessageType.Warning, true, true),
-                new DateTimeValidationRule(dateTimeFields, MessageType.Error, explicitColumnMapping: true),
-                new RegexMatchDataValidationRule(propertyRegexMapping, explicitColumnMapping: true, invalidDataResult: DetailMessageType.Error)
+                new DateTimeValidationRule(dateTimeFields, MessageType.Error, returnRowData: true),
+                new RegexMatchDataValidationRule(propertyRegexMapping, returnRowData: true, detailMessageType: DetailMessageType.ErrorDataFormat)
             };
 
             List<IFileMetadataValidationRule> fileMetadataValidationRules = new List<IFileMetadataValidationRule>
@@ -416,7 +416,6 @@ namespace Common
                                             var columnName = errorGroup.Key;
                                             this.logger.Log(logLevel, $"\t{Strings.ColumnNameText}: {columnName}");
                                             this.logger.Log(logLevel, $"{new string('-', 20)}");
-                                            logColumnDetails = false;
                                         }
 
                                         this.logger.Log(logLevel, $"\t\t{Strings.ValidationMessage_RowNumber,-15}\t{Strings.ValueText}");

@@ -159,7 +159,7 @@ namespace Common.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The input file {0} could not be converted.  Expected {1} columns, got {2}.  Skipping.
+        ///   Looks up a localized string similar to The input file {0} could not be converted at line {1}.  Expected {2} columns, got {3}.  Skipping.
         /// </summary>
         public static string Convert_ColumnCountMismatchError {
             get {
@@ -357,7 +357,7 @@ namespace Common.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Destination folder path is invalid.
+        ///   Looks up a localized string similar to Destination folder path is invalid: {0}.
         /// </summary>
         public static string DestinationFolderNotFound {
             get {
@@ -618,7 +618,7 @@ namespace Common.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Schema file not found..
+        ///   Looks up a localized string similar to Schema file not found: {0}.
         /// </summary>
         public static string SchemaFileNotFound {
             get {
@@ -672,7 +672,7 @@ namespace Common.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Please select a valid SIMS CSV export directory.
+        ///   Looks up a localized string similar to Please select a valid SIMS CSV export directory: {0}.
         /// </summary>
         public static string SIMSExportDirectoryNotFound {
             get {
@@ -681,7 +681,7 @@ namespace Common.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Processing .
+        ///   Looks up a localized string similar to Processing {0}.
         /// </summary>
         public static string SIMSProcessingEntity {
             get {
@@ -843,7 +843,7 @@ namespace Common.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The validation process is currently running. Please wait for it to complete..
+        ///   Looks up a localized string similar to {0,-35} {1,15} {2,10} {3,10}.
         /// </summary>
         public static string ValidatingEntity_Message {
             get {
@@ -852,7 +852,7 @@ namespace Common.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Validation failed - A critical error has occurred. {0}.
+        ///   Looks up a localized string similar to Validation failed - A critical error has occurred.
         /// </summary>
         public static string Validation_CaughtException {
             get {
@@ -906,7 +906,7 @@ namespace Common.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to File result.
+        ///   Looks up a localized string similar to {0,-35} {1,15} {2,10} {3,10}.
         /// </summary>
         public static string Validation_FileResult {
             get {
@@ -924,7 +924,7 @@ namespace Common.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Validation failed - Exception occurred while processing log. MESSAGE:{0}.
+        ///   Looks up a localized string similar to Validation failed - Exception occurred while processing log. MESSAGE.
         /// </summary>
         public static string Validation_LogException {
             get {
@@ -1023,7 +1023,7 @@ namespace Common.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Please select a valid input path..
+        ///   Looks up a localized string similar to Please select a valid input path: {0}.
         /// </summary>
         public static string ValidationMessage_ErrorInputPath {
             get {
@@ -1032,7 +1032,7 @@ namespace Common.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to File not found.
+        ///   Looks up a localized string similar to File not found for entity {0}: {1}.
         /// </summary>
         public static string ValidationMessage_FileNotFound {
             get {
@@ -1068,7 +1068,7 @@ namespace Common.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Schema definition not found.
+        ///   Looks up a localized string similar to Schema definition not found for entity {0}.
         /// </summary>
         public static string ValidationMessage_SchemaDefinitionNotFound {
             get {
