@@ -106,7 +106,7 @@ namespace DataProcessor.Utility
                 else
                 {
                     headerRow = row;
-                    sourceIndex = Array.FindIndex(headerRow, columnName => columnName.Equals(sourceKey));
+                    sourceIndex = Array.FindIndex(headerRow, columnName => columnName.Equals(sourceKey, StringComparison.OrdinalIgnoreCase));
                     headerConfigured = true;
                 }
 
@@ -202,7 +202,7 @@ namespace DataProcessor.Utility
                 {
                     headerConfigured = true;
                     headerRow = row;
-                    sourceIndex = Array.FindIndex(headerRow, (columnName) => columnName.Equals(sourceKey));
+                    sourceIndex = Array.FindIndex(headerRow, (columnName) => columnName.Equals(sourceKey, StringComparison.OrdinalIgnoreCase));
                     referenceIndex = Array.FindIndex(headerRow, (columnName) => columnName.Equals(referenceKey));
                 }
                 else

@@ -724,7 +724,8 @@ namespace DataProcessor.Utility
 
                             if (isNonEmpty)
                             {
-                                foreach (var joinedRow in joinedRows.Where(joinedRow => joiningPropertyMappings.Any(mapping => CSVToContentConverterHelper.CheckIfJoiningValueExists(joinedRow[mapping.Source], joiningCsvData))))
+                                // One target row per joining value (per combination of values) found in the reference rows
+                                foreach (var joinedRow in joinedRows.Where(candidateRow => joiningPropertyMappings.Any(mapping => CSVToContentConverterHelper.CheckIfJoiningValueExists(candidateRow[mapping.Source], joiningCsvData))))
                                 {
                                     var targetRowData = this.GetTargetRowData(mappedProperties, joinedRow, joiningPropertyMappings, joiningCsvData);
                                     targetCSVFileModel.Add(targetRowData);

@@ -177,10 +177,10 @@ namespace Tests.DataProcessor
             var batch = reader.GetData(header.Length, data.Headers.ToArray());
             Assert.Equal(new[] { "1", "2" }, batch.Rows.Select(row => row["SIS ID"]));
 
-            var entities = reader.GetEntities(new PropertyMapping { Source = "SIS ID" });
+            var entities = reader.GetEntities(new PropertyMapping { Source = "sis id" });
             Assert.Equal(new[] { "1:", "2:Bio" }, entities.Select(entity => entity.SyncSourceId + ":" + entity.Properties["Name"]));
 
-            var mapping = new EntityMapping { Mappings = new List<PropertyMapping> { new PropertyMapping { Source = "SIS ID", IsJoiningProperty = true }, new PropertyMapping { Source = "Teacher IDs" } } };
+            var mapping = new EntityMapping { Mappings = new List<PropertyMapping> { new PropertyMapping { Source = "sis id", IsJoiningProperty = true }, new PropertyMapping { Source = "Teacher IDs" } } };
             var references = reader.GetReferenceEntities(mapping, new PropertyMapping { Source = "Teacher IDs" });
             Assert.Equal(new[] { "1>t1,t2", "2>t3" }, references.Select(reference => reference.ParentSourceId + ">" + reference.ReferenceSourceId));
 

@@ -13,7 +13,7 @@ namespace Tests.SharedResource
         [Fact]
         public void F12_SchoolConvertsFromTheDirectoryAndToAndFromGraph()
         {
-            var unit = new AAD.EducationAdministrativeUnit { ObjectId = "au-1", DisplayName = "North High", SyncSourceId = "s1", Address = "1 Main St", GradeLow = "09", EducationObjectType = "School" };
+            var unit = new AAD.EducationAdministrativeUnit { ObjectId = "au-1", DisplayName = "North High", SyncSourceId = "s1", Address = "1 Main St", GradeLow = "09", PrincipalName = "Ann Head", EducationObjectType = "School" };
 
             var school = new SchoolEntity(unit);
             var graphUnit = school.ToGraphAdministrativeUnit();
@@ -22,6 +22,7 @@ namespace Tests.SharedResource
 
             Assert.Equal(("au-1", "North High"), (graphUnit.Id, graphUnit.DisplayName));
             Assert.Equal("1 Main St", graphUnit.AdditionalData[EduExtensions.Address]);
+            Assert.Equal("Ann Head", graphUnit.AdditionalData[EduExtensions.PrincipalName]);
             Assert.Equal("s1", graphUnit.AdditionalData[EduExtensions.SchoolSyncSourceId]);
             Assert.Equal("School", graphUnit.AdditionalData[EduExtensions.EducationObjectType]);
             Assert.Equal(("North High", "s1", "au-1", "1 Main St", "09"), (resource.Name, resource.SchoolId, resource.GraphId, resource.Address, resource.GradeLow));

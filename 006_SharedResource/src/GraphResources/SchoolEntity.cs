@@ -67,7 +67,7 @@ namespace Shared.Resource.GraphResources
         public string PrincipalEmail { get; set; }
 
         [PiiData]
-        [GraphSettings("extension_fe2174665583431c953114ff7268b7b3_Education_CourseDescription")]
+        [GraphSettings("extension_fe2174665583431c953114ff7268b7b3_Education_SchoolPrincipalName")]
         public string PrincipalName { get; set; }
 
         [PiiData]

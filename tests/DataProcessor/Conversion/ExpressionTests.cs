@@ -1,0 +1,37 @@
+using System;
+using System.Linq;
+using DataProcessor.Utility.Expressions;
+using Xunit;
+
+namespace Tests.DataProcessor.Conversion
+{
+    /// <summary>Job C12: mapping expressions as the converter evaluates them, from the values of their source keys.</summary>
+    public class ExpressionTests
+    {
+        [Theory]
+        [InlineData("Join(\" \", [first], [last])", "first=Ann|last=Lee", "Ann Lee")]
+        [InlineData("Join(\".\", [first], [middle], [last])", "first=Ann|middle=|last=Lee", "Ann.Lee")]
+        [InlineData("Prepend(\"S-\", [id])", "id=42", "S-42")]
+        [InlineData("Append([user], \"@school.org\")", "user=ann", "ann@school.org")]
+        [InlineData("Replace([mail], , \"(?<Suffix>@(.)*)\", \"Suffix\", \"@new.org\", , )", "mail=ann@old.org", "ann@new.org")]
+        [InlineData("Replace(Join(\".\", [first], [last]), , \" \", , \"\", , )", "first=Ann Marie|last=Lee", "AnnMarie.Lee")]
+        [InlineData("FormatDateTime([dob], \"yyyyMMdd\", \"yyyy-MM-dd\")", "dob=20100102", "2010-01-02")]
+        public void GetExpressionEvaluatesTheNamedExpression(string text, string values, string expected)
+        {
+            var input = values.Split('|').Select(value => value.Split('=')).ToDictionary(value => value[0], value => value[1]);
+
+            var expression = ExpressionFactory.GetExpression(text);
+
+            Assert.Equal(input.Keys, expression.SourceKeys);
+            Assert.Equal(expected, expression.Evaluate(input));
+        }
+
+        [Theory]
+        [InlineData("Append([user])")]
+        [InlineData("Concat([first], [last])")]
+        public void GetExpressionRefusesAnUnknownNameOrAMissingArgument(string text)
+        {
+            Assert.Throws<ArgumentException>(() => ExpressionFactory.GetExpression(text));
+        }
+    }
+}
