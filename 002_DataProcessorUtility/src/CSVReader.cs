@@ -203,7 +203,7 @@ namespace DataProcessor.Utility
                     headerConfigured = true;
                     headerRow = row;
                     sourceIndex = Array.FindIndex(headerRow, (columnName) => columnName.Equals(sourceKey, StringComparison.OrdinalIgnoreCase));
-                    referenceIndex = Array.FindIndex(headerRow, (columnName) => columnName.Equals(referenceKey));
+                    referenceIndex = Array.FindIndex(headerRow, (columnName) => columnName.Equals(referenceKey, StringComparison.OrdinalIgnoreCase));
                 }
                 else
                 {

@@ -713,7 +713,8 @@ namespace DataProcessor.Utility
                                 if (!string.IsNullOrWhiteSpace(joiningValues))
                                 {
                                     var individualJoiningValues = joiningPropertyMapping.DisableMultipleTargetRowGeneration ? new string[] { joiningValues.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).First() } : joiningValues.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                                    joinedRows = joinedRows.SelectMany(joinedRow => individualJoiningValues.Select(joiningValue => new Dictionary<string, string>(joinedRow) { [joiningPropertyMapping.Source] = joiningValue })).ToList();
+                                    var foundJoiningValues = individualJoiningValues.Where(joiningValue => CSVToContentConverterHelper.CheckIfJoiningValueExists(joiningValue, joiningCsvData)).ToArray();
+                                    joinedRows = joinedRows.SelectMany(joinedRow => (foundJoiningValues.Any() ? foundJoiningValues : individualJoiningValues).Select(joiningValue => new Dictionary<string, string>(joinedRow) { [joiningPropertyMapping.Source] = joiningValue })).ToList();
                                     foreach (var joiningValue in individualJoiningValues)
                                     {
                                         row[joiningPropertyMapping.Source] = joiningValue;
@@ -724,8 +725,8 @@ namespace DataProcessor.Utility
 
                             if (isNonEmpty)
                             {
-                                // One target row per joining value (per combination of values) found in the reference rows
-                                foreach (var joinedRow in joinedRows.Where(candidateRow => joiningPropertyMappings.Any(mapping => CSVToContentConverterHelper.CheckIfJoiningValueExists(candidateRow[mapping.Source], joiningCsvData))))
+                                // One target row per joining value found in the reference rows (per combination of such values)
+                                foreach (var joinedRow in joinedRows)
                                 {
                                     var targetRowData = this.GetTargetRowData(mappedProperties, joinedRow, joiningPropertyMappings, joiningCsvData);
                                     targetCSVFileModel.Add(targetRowData);

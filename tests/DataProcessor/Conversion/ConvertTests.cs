@@ -60,6 +60,7 @@ namespace Tests.DataProcessor.Conversion
         [Theory]
         [InlineData("us-schooldatasyncv2rev1-roles-v1", "o1,o2", true, "sourcedId,title\nt1,Fall\n", "u1,o1,North,t1,Fall,ann@school.org")]
         [InlineData("us-schooldatasyncv2rev1-roles-v1", "o1,o9", false, "sourcedId,title\n", "u1,o1,North,t1,,ann@school.org")]
+        [InlineData("us-schooldatasyncv2rev1-roles-v1", "o1,o9", false, "sourcedId,title\nt1,Fall\n", "u1,o1,North,t1,Fall,ann@school.org")]
         [InlineData("us-schooldatasyncv2rev1-roles-v1", "o9", false, "sourcedId,title\n", null)]
         [InlineData("us-schooldatasyncv2rev1-classes-v1", "o9", false, "sourcedId,title\n", "u1,o9,,t1,,ann@school.org")]
         public void ConvertJoinsEachJoiningValueWithTheReferenceRows(string id, string orgIds, bool firstOrgOnly, string terms, string expected)

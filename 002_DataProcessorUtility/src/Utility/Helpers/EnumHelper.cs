@@ -21,7 +21,7 @@ namespace Shared.Utility.Helpers
         {
             var displayAttribute = GetField(value)?.GetCustomAttribute<DisplayAttribute>();
 
-            return displayAttribute?.Name ?? value.ToString();
+            return displayAttribute?.GetName() ?? value.ToString();
         }
 
         /// <summary>
