@@ -3,7 +3,7 @@ using System.IO;
 using Common;
 using DataConversion;
 using FileSplitter.Core;
-using Newtonsoft.Json;
+using Shared.Core;
 using Shared.Resource.DataProcessor;
 using Shared.Resource.SISService;
 using Shared.Resource.SyncProfileService;
@@ -28,7 +28,7 @@ namespace Example
                 switch (args.Length > 0 ? args[0] : string.Empty)
                 {
                     case "validate" when args.Length == 3 || args.Length == 4:
-                        var schema = JsonConvert.DeserializeObject<SyncSchemaResource>(File.ReadAllText(args[2]));
+                        var schema = Helpers.Deserialize<SyncSchemaResource>(args[2]);
                         var dataSourceType = args.Length == 3 ? DataSourceType.CSV
                             : args[3] == "CSV_SDS_V2" ? DataSourceType.SchoolDataSyncV2
                             : (DataSourceType)Enum.Parse(typeof(DataSourceType), args[3]);

@@ -7,7 +7,7 @@
 using System;
 using System.Linq;
 using System.Net;
-using Microsoft.Azure;
+using Shared.Core.Configuration;
 
 namespace Shared.Core.Networking.IPRange
 {
@@ -22,9 +22,7 @@ namespace Shared.Core.Networking.IPRange
                 return false;
             }
 
-            var ranges = CloudConfigurationManager.GetSetting(AllowedIPRangesSetting) ?? string.Empty;
-            return ranges.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
-                .Select(range => range.Trim())
+            return new ApplicationSettings().GetSettingValueList(AllowedIPRangesSetting, false, ",")
                 .Any(range => IsInRange(address, range));
         }
 
