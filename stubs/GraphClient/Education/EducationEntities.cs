@@ -71,13 +71,13 @@ namespace Microsoft.Azure.ActiveDirectory.GraphClient.Education
     }
 
     /// <summary>
-    /// A student of the directory (a user).
+    /// A user of the directory; its education object type tells whether a student or a teacher.
     /// </summary>
-    public class Student : DirectoryObject, IEducationObjectBase
+    public abstract class EducationUser : DirectoryObject, IEducationObjectBase
     {
-        public Student()
+        protected EducationUser(string educationObjectType)
         {
-            EducationObjectType = "Student";
+            EducationObjectType = educationObjectType;
         }
 
         [JsonProperty(EducationAttribute.ObjectType)]
@@ -101,17 +101,27 @@ namespace Microsoft.Azure.ActiveDirectory.GraphClient.Education
         [JsonProperty("userPrincipalName")]
         public string UserPrincipalName { get; set; }
 
-        [JsonProperty(EducationAttribute.Prefix + "SyncSource_StudentId")]
-        public string StudentId { get; set; }
-
-        [JsonProperty(EducationAttribute.Prefix + "StudentNumber")]
-        public string StudentNumber { get; set; }
-
         [JsonProperty(EducationAttribute.Prefix + "StateId")]
         public string StateId { get; set; }
 
         [JsonProperty(EducationAttribute.Prefix + "MiddleName")]
         public string MiddleName { get; set; }
+    }
+
+    /// <summary>
+    /// A student of the directory (a user).
+    /// </summary>
+    public class Student : EducationUser
+    {
+        public Student() : base("Student")
+        {
+        }
+
+        [JsonProperty(EducationAttribute.Prefix + "SyncSource_StudentId")]
+        public string StudentId { get; set; }
+
+        [JsonProperty(EducationAttribute.Prefix + "StudentNumber")]
+        public string StudentNumber { get; set; }
 
         [JsonProperty(EducationAttribute.Prefix + "Grade")]
         public string Grade { get; set; }
@@ -129,45 +139,17 @@ namespace Microsoft.Azure.ActiveDirectory.GraphClient.Education
     /// <summary>
     /// A teacher of the directory (a user).
     /// </summary>
-    public class Teacher : DirectoryObject, IEducationObjectBase
+    public class Teacher : EducationUser
     {
-        public Teacher()
+        public Teacher() : base("Teacher")
         {
-            EducationObjectType = "Teacher";
         }
-
-        [JsonProperty(EducationAttribute.ObjectType)]
-        public string EducationObjectType { get; set; }
-
-        [JsonProperty("displayName")]
-        public string DisplayName { get; set; }
-
-        [JsonProperty("givenName")]
-        public string GivenName { get; set; }
-
-        [JsonProperty("surname")]
-        public string Surname { get; set; }
-
-        [JsonProperty("mail")]
-        public string Mail { get; set; }
-
-        [JsonProperty("mailNickname")]
-        public string MailNickname { get; set; }
-
-        [JsonProperty("userPrincipalName")]
-        public string UserPrincipalName { get; set; }
 
         [JsonProperty(EducationAttribute.Prefix + "SyncSource_TeacherId")]
         public string TeacherId { get; set; }
 
         [JsonProperty(EducationAttribute.Prefix + "TeacherNumber")]
         public string TeacherNumber { get; set; }
-
-        [JsonProperty(EducationAttribute.Prefix + "StateId")]
-        public string StateId { get; set; }
-
-        [JsonProperty(EducationAttribute.Prefix + "MiddleName")]
-        public string MiddleName { get; set; }
 
         [JsonProperty(EducationAttribute.Prefix + "Title")]
         public string Title { get; set; }

@@ -5,13 +5,13 @@ using Newtonsoft.Json;
 namespace Microsoft.Azure.ActiveDirectory.GraphClient.Education.Intune
 {
     /// <summary>
-    /// The security group of a school.
+    /// A security group of a school; its education object type tells which.
     /// </summary>
-    public class School : DirectoryObject, IEducationObjectBase
+    public abstract class SchoolGroup : DirectoryObject, IEducationObjectBase
     {
-        public School()
+        protected SchoolGroup(string educationObjectType)
         {
-            EducationObjectType = "SchoolSG";
+            EducationObjectType = educationObjectType;
         }
 
         [JsonProperty(EducationAttribute.ObjectType)]
@@ -28,57 +28,35 @@ namespace Microsoft.Azure.ActiveDirectory.GraphClient.Education.Intune
 
         [JsonProperty(EducationAttribute.Prefix + "SyncSource_SchoolId")]
         public string SchoolId { get; set; }
+    }
+
+    /// <summary>
+    /// The security group of a school.
+    /// </summary>
+    public class School : SchoolGroup
+    {
+        public School() : base("SchoolSG")
+        {
+        }
     }
 
     /// <summary>
     /// The security group of a school's teachers.
     /// </summary>
-    public class SchoolTeachers : DirectoryObject, IEducationObjectBase
+    public class SchoolTeachers : SchoolGroup
     {
-        public SchoolTeachers()
+        public SchoolTeachers() : base("SchoolTeachersSG")
         {
-            EducationObjectType = "SchoolTeachersSG";
         }
-
-        [JsonProperty(EducationAttribute.ObjectType)]
-        public string EducationObjectType { get; set; }
-
-        [JsonProperty("displayName")]
-        public string DisplayName { get; set; }
-
-        [JsonProperty("description")]
-        public string Description { get; set; }
-
-        [JsonProperty("mailNickname")]
-        public string MailNickname { get; set; }
-
-        [JsonProperty(EducationAttribute.Prefix + "SyncSource_SchoolId")]
-        public string SchoolId { get; set; }
     }
 
     /// <summary>
     /// The security group of a school's students.
     /// </summary>
-    public class SchoolStudents : DirectoryObject, IEducationObjectBase
+    public class SchoolStudents : SchoolGroup
     {
-        public SchoolStudents()
+        public SchoolStudents() : base("SchoolStudentsSG")
         {
-            EducationObjectType = "SchoolStudentsSG";
         }
-
-        [JsonProperty(EducationAttribute.ObjectType)]
-        public string EducationObjectType { get; set; }
-
-        [JsonProperty("displayName")]
-        public string DisplayName { get; set; }
-
-        [JsonProperty("description")]
-        public string Description { get; set; }
-
-        [JsonProperty("mailNickname")]
-        public string MailNickname { get; set; }
-
-        [JsonProperty(EducationAttribute.Prefix + "SyncSource_SchoolId")]
-        public string SchoolId { get; set; }
     }
 }
