@@ -12,14 +12,14 @@ namespace Tests.DataConversion
 
         private readonly string sims = Path.Combine(Path.GetTempPath(), "sims_" + Guid.NewGuid().ToString("N"));
 
-        private readonly string sds = Path.Combine(Path.GetTempPath(), "sds_" + Guid.NewGuid().ToString("N"));
+        private readonly string destination = Path.Combine(Path.GetTempPath(), "roster_" + Guid.NewGuid().ToString("N"));
 
         private readonly ListLogger logger = new ListLogger();
 
         public CapitaSimsConverterTests()
         {
             Directory.CreateDirectory(sims);
-            Directory.CreateDirectory(sds);
+            Directory.CreateDirectory(destination);
             Write("school_SIMS.csv", "LEANumber,Number,Name\n123,4567,North High\n");
             Write("section_SIMS.csv", "Id,Name\nc1,Maths\nc2,\"Art, Design\"\n");
             Write("student_SIMS.csv", "Id,Forename,Surname\ns1,Ann,Lee\ns2,Bob,Ray\ns3,Cy,Fox\n");
@@ -31,7 +31,7 @@ namespace Tests.DataConversion
         public void Dispose()
         {
             Directory.Delete(sims, true);
-            Directory.Delete(sds, true);
+            Directory.Delete(destination, true);
         }
 
         private void Write(string name, string content)
@@ -41,13 +41,13 @@ namespace Tests.DataConversion
 
         private string Read(string name)
         {
-            return File.ReadAllText(Path.Combine(sds, name)).Replace("\r\n", "\n");
+            return File.ReadAllText(Path.Combine(destination, name)).Replace("\r\n", "\n");
         }
 
         [Fact]
         public void ConvertToSdsFiles_WritesTheSixRosterFilesWithTheSchoolDfENumber()
         {
-            new CapitaSimsConverter(logger, sims, ShippedSchema).ConvertToSdsFiles(sds);
+            new CapitaSimsConverter(logger, sims, ShippedSchema).ConvertToSdsFiles(destination);
 
             Assert.Equal("SIS ID,Name,DfE Number\n4567,North High,1234567\n", Read("school.csv"));
             Assert.Equal("SIS ID,Section Name,School DfE Number\nc1,Maths,1234567\nc2,\"Art, Design\",1234567\n", Read("section.csv"));
@@ -55,7 +55,7 @@ namespace Tests.DataConversion
             Assert.Equal("SIS ID,First Name,Last Name,School DfE Number\nt1,Tom,Hay,1234567\nt2,Una,Day,1234567\n", Read("teacher.csv"));
             Assert.Equal("Section SIS ID,SIS ID,School DfE Number\nc1,s1,1234567\nc1,s2,1234567\nc2,s3,1234567\n", Read("studentenrollment.csv"));
             Assert.Equal("Section SIS ID,SIS ID,School DfE Number\nc1,t1,1234567\nc2,t2,1234567\n", Read("teacherroster.csv"));
-            Assert.Contains("Message: -------- Teacher files exported to " + sds, logger.Lines);
+            Assert.Contains("Message: -------- Teacher files exported to " + destination, logger.Lines);
         }
 
         [Fact]
@@ -63,7 +63,7 @@ namespace Tests.DataConversion
         {
             File.Delete(Path.Combine(sims, "teacher_SIMS.csv"));
 
-            var exception = Assert.Throws<FileNotFoundException>(() => new CapitaSimsConverter(logger, sims, ShippedSchema).ConvertToSdsFiles(sds));
+            var exception = Assert.Throws<FileNotFoundException>(() => new CapitaSimsConverter(logger, sims, ShippedSchema).ConvertToSdsFiles(destination));
             Assert.Contains("teacher_SIMS.csv", exception.Message);
         }
 
@@ -81,7 +81,7 @@ namespace Tests.DataConversion
         {
             Write("student_SIMS.csv", "Id,Forename,Surname\ns1,Ann,Lee\ns2,Bob\ns3,Cy,Fox\n");
 
-            new CapitaSimsConverter(logger, sims, ShippedSchema).ConvertToSdsFiles(sds);
+            new CapitaSimsConverter(logger, sims, ShippedSchema).ConvertToSdsFiles(destination);
 
             Assert.Equal("SIS ID,First Name,Last Name,School DfE Number\ns1,Ann,Lee,1234567\ns3,Cy,Fox,1234567\n", Read("student.csv"));
             Assert.Contains("Error: The input file student_SIMS.csv could not be converted at line 3.  Expected 3 columns, got 2.  Skipping", logger.Lines);

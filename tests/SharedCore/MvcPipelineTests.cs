@@ -58,6 +58,7 @@ namespace Tests.SharedCore
             Assert.Equal(status, context.Response.StatusCode);
             var metric = MeasureMetric.LoggedValues.Last(m => m.MetricName == "MvcControllerWebCall");
             Assert.Equal("RosterHome Index", metric.Dimensions["Controller"] + " " + metric.Dimensions["Action"]);
+            Assert.Equal(status.ToString(), metric.Dimensions["Status"]);
         }
     }
 }

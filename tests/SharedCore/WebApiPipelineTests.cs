@@ -88,9 +88,9 @@ namespace Tests.SharedCore
 
         // E6
         [Theory]
-        [InlineData("7", HttpStatusCode.OK, "school 7")]
-        [InlineData("missing", HttpStatusCode.NotFound, "RosterProbeController 'missing' was not found.")]
-        public async Task ApiCall_IsLoggedCorrelatedAndMappedToItsStatus(string id, HttpStatusCode status, string body)
+        [InlineData("7", HttpStatusCode.OK, "school 7", "Success")]
+        [InlineData("missing", HttpStatusCode.NotFound, "RosterProbeController 'missing' was not found.", "ClientError")]
+        public async Task ApiCall_IsLoggedCorrelatedAndMappedToItsStatus(string id, HttpStatusCode status, string body, string operationState)
         {
             Telemetry.Start();
             var activityId = Guid.NewGuid().ToString();
@@ -105,6 +105,7 @@ namespace Tests.SharedCore
             Assert.Equal(((int)status).ToString(), metric.Dimensions["Status"]);
             Assert.Equal("tenant-1", metric.Dimensions["TenantId"]);
             Assert.Equal("Teacher", metric.Dimensions["UserType"]);
+            Assert.True(Telemetry.Traced($"Operation {typeof(RosterProbeController).FullName}_Get ended {operationState} "));
             if (status == HttpStatusCode.OK)
             {
                 var diagnostics = JObject.Parse(response.Headers.GetValues("X-Classroom-Diagnostics").Single());

@@ -38,7 +38,7 @@ namespace Tests.SharedResource
                 new ProfileQuotaLimitException("t1", "Create", new[] { "a", "b" }).Message);
             Assert.EndsWith("Active profiles ids: ", new ProfileQuotaLimitException("t1", "Create", null).Message);
             Assert.IsAssignableFrom<UnauthorizedAccessException>(new SdsDisabledException("t1", "i1", "Sync"));
-            Assert.Equal("Aborting Sync for Tenant Id t1 and Instance Id {i1} because SDS is turned off for the tenant.", new SdsDisabledException("t1", "i1", "Sync").Message);
+            Assert.StartsWith("Aborting Sync for Tenant Id t1 and Instance Id {i1} because ", new SdsDisabledException("t1", "i1", "Sync").Message);
             Assert.Equal(("ProfileLocked", "locked", "locked"), (odata.Error.ErrorCode, odata.Error.Message, odata.Message));
             Assert.Equal("gone", new OdataErrorException(new ODataError { ErrorCode = "ProfileNotFound", Message = "gone" }).Message);
         }

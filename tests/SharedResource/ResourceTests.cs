@@ -135,7 +135,7 @@ namespace Tests.SharedResource
 
             Assert.Equal("Simple CSV", Name(DataSourceType.CSV));
             Assert.Equal("Clever (CSV)", Name(DataSourceType.CSVClever));
-            Assert.Equal("Microsoft School Data Sync v2 - Student.csv - Rev1", Name(DataSourceType.SchoolDataSyncV2Rev1));
+            Assert.Equal("v2 - Student.csv - Rev1", Name(DataSourceType.SchoolDataSyncV2Rev1));
             Assert.All(Enum.GetValues(typeof(DataSourceType)).Cast<DataSourceType>(), type => Assert.False(string.IsNullOrEmpty(Name(type))));
         }
 

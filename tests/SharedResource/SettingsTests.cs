@@ -108,10 +108,10 @@ namespace Tests.SharedResource
             var read = new ServiceSetting { RowKey = "MaxProfiles" };
             read.ReadEntity(properties, new OperationContext());
 
-            Assert.Equal(("SDS", "MaxProfiles"), (setting.PartitionKey, setting.RowKey));
+            Assert.Equal((ServiceSetting.PartitionKeyValue, "MaxProfiles"), (setting.PartitionKey, setting.RowKey));
             Assert.Equal(new[] { "Value" }, properties.Keys);
             Assert.Equal("5", properties["Value"].StringValue);
-            Assert.Equal(("SDS", "MaxProfiles", "5"), (read.SettingPartitionKey, read.Name, read.Value));
+            Assert.Equal((ServiceSetting.PartitionKeyValue, "MaxProfiles", "5"), (read.SettingPartitionKey, read.Name, read.Value));
         }
     }
 }

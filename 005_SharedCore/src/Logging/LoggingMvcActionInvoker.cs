@@ -45,6 +45,7 @@ namespace Shared.Core.Logging
         {
             Debug.Assert(_operation != null);
 
+            base.InvokeActionResult(controllerContext, actionResult);
             var statusCode = controllerContext.HttpContext.Response.StatusCode;
 
             var controllerName = (string)controllerContext.RouteData?.Values["controller"] ?? "N/A";
@@ -78,8 +79,6 @@ namespace Shared.Core.Logging
             {
                 _operation?.Succeed(statusCode.ToString());
             }
-
-            base.InvokeActionResult(controllerContext, actionResult);
         }
 
         public override bool EndInvokeAction(IAsyncResult asyncResult)

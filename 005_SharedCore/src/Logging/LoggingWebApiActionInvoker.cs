@@ -157,7 +157,7 @@ namespace Shared.Core.Logging
             var webClientEx = ex as WebClientException;
 
             var operationResult = GetOperationResult(webClientEx, statusCode);
-            operation.Fail($"{(int)statusCode};", ex.GetType().Name + " occured. " + ex.Message, ex, operationResult, Operation.ResultState.Failure);
+            operation.Fail($"{(int)statusCode};", ex.GetType().Name + " occured. " + ex.Message, ex, null, operationResult);
 
             if (webClientEx == null)
             {

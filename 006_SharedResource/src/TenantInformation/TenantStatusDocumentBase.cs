@@ -8,7 +8,7 @@ namespace Shared.Resource.TenantInformation
     public abstract class TenantStatusDocumentBase : TenantDocumentBase
     {
         /// <summary>
-        /// The SDS metadata document type of the document
+        /// The metadata document type of the document
         /// </summary>
         private readonly SdsMetadataDocumentType sdsMetadataDocumentType;
 
@@ -22,7 +22,7 @@ namespace Shared.Resource.TenantInformation
         }
 
         /// <summary>
-        /// Gets the SDS metadata document type for the document
+        /// Gets the metadata document type for the document
         /// </summary>
         public override SdsMetadataDocumentType SdsMetadataDocumentType => this.sdsMetadataDocumentType;
 

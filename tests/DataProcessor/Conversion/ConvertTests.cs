@@ -22,7 +22,7 @@ namespace Tests.DataProcessor.Conversion
             return Schema(id, "SourceUser=users.csv;SourceOrg=orgs.csv;SourceTerm=terms.csv;Roles=roles.csv", @"[
   { 'MappingName': 'Orgs', 'SourceEntityType': 'oneroster.SourceOrg', 'Mappings': [ { 'Source': 'sourcedId', 'TargetProperty': 'orgSourcedId', 'IsJoiningProperty': true, 'Reference': {} } ] },
   { 'MappingName': 'Terms', 'SourceEntityType': 'oneroster.SourceTerm', 'Mappings': [ { 'Source': 'sourcedId', 'TargetProperty': 'termSourcedId', 'IsJoiningProperty': true, 'Reference': {} } ] },
-  { 'MappingName': 'UserToRole', 'SourceEntityType': 'oneroster.SourceUser', 'TargetEntityType': 'sds.Roles', 'Filter': " + filter + @", 'Mappings': [
+  { 'MappingName': 'UserToRole', 'SourceEntityType': 'oneroster.SourceUser', 'TargetEntityType': 'roster.Roles', 'Filter': " + filter + @", 'Mappings': [
     { 'Source': 'sourcedId', 'TargetProperty': 'userSourcedId', 'Reference': {} },
     { 'Source': 'orgSourcedIds', 'TargetProperty': 'orgSourcedId', 'IsJoiningProperty': true, 'DisableMultipleTargetRowGeneration': " + (firstOrgOnly ? "true" : "false") + @", 'Reference': { 'MappingName': 'Orgs' } },
     { 'Source': 'name', 'TargetProperty': 'schoolName', 'Reference': { 'IsReference': true, 'MappingName': 'Orgs' } },
