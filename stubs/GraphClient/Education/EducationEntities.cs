@@ -15,13 +15,13 @@ namespace Microsoft.Azure.ActiveDirectory.GraphClient.Education
     }
 
     /// <summary>
-    /// A school of the directory (an administrative unit).
+    /// An object of the directory with its education object type and display name.
     /// </summary>
-    public class School : DirectoryObject, IEducationObjectBase
+    public abstract class EducationEntity : DirectoryObject, IEducationObjectBase
     {
-        public School()
+        protected EducationEntity(string educationObjectType)
         {
-            EducationObjectType = "School";
+            EducationObjectType = educationObjectType;
         }
 
         [JsonProperty(EducationAttribute.ObjectType)]
@@ -29,6 +29,16 @@ namespace Microsoft.Azure.ActiveDirectory.GraphClient.Education
 
         [JsonProperty("displayName")]
         public string DisplayName { get; set; }
+    }
+
+    /// <summary>
+    /// A school of the directory (an administrative unit).
+    /// </summary>
+    public class School : EducationEntity
+    {
+        public School() : base("School")
+        {
+        }
 
         [JsonProperty(EducationAttribute.Prefix + "SyncSource_SchoolId")]
         public string SchoolId { get; set; }
@@ -73,18 +83,11 @@ namespace Microsoft.Azure.ActiveDirectory.GraphClient.Education
     /// <summary>
     /// A user of the directory; its education object type tells whether a student or a teacher.
     /// </summary>
-    public abstract class EducationUser : DirectoryObject, IEducationObjectBase
+    public abstract class EducationUser : EducationEntity
     {
-        protected EducationUser(string educationObjectType)
+        protected EducationUser(string educationObjectType) : base(educationObjectType)
         {
-            EducationObjectType = educationObjectType;
         }
-
-        [JsonProperty(EducationAttribute.ObjectType)]
-        public string EducationObjectType { get; set; }
-
-        [JsonProperty("displayName")]
-        public string DisplayName { get; set; }
 
         [JsonProperty("givenName")]
         public string GivenName { get; set; }
@@ -161,18 +164,11 @@ namespace Microsoft.Azure.ActiveDirectory.GraphClient.Education
     /// <summary>
     /// A section of the directory (a group).
     /// </summary>
-    public class Section : DirectoryObject, IEducationObjectBase
+    public class Section : EducationEntity
     {
-        public Section()
+        public Section() : base("Section")
         {
-            EducationObjectType = "Section";
         }
-
-        [JsonProperty(EducationAttribute.ObjectType)]
-        public string EducationObjectType { get; set; }
-
-        [JsonProperty("displayName")]
-        public string DisplayName { get; set; }
 
         [JsonProperty("description")]
         public string Description { get; set; }

@@ -7,18 +7,11 @@ namespace Microsoft.Azure.ActiveDirectory.GraphClient.Education.Intune
     /// <summary>
     /// A security group of a school; its education object type tells which.
     /// </summary>
-    public abstract class SchoolGroup : DirectoryObject, IEducationObjectBase
+    public abstract class SchoolGroup : EducationEntity
     {
-        protected SchoolGroup(string educationObjectType)
+        protected SchoolGroup(string educationObjectType) : base(educationObjectType)
         {
-            EducationObjectType = educationObjectType;
         }
-
-        [JsonProperty(EducationAttribute.ObjectType)]
-        public string EducationObjectType { get; set; }
-
-        [JsonProperty("displayName")]
-        public string DisplayName { get; set; }
 
         [JsonProperty("description")]
         public string Description { get; set; }
