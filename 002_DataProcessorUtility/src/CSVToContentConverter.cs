@@ -718,7 +718,7 @@ namespace DataProcessor.Utility
                                     foreach (var joiningValue in individualJoiningValues)
                                     {
                                         row[joiningPropertyMapping.Source] = joiningValue;
-                                        isNonEmpty = isNonEmpty || CSVToContentConverterHelper.CheckIfJoiningValueExists(row[joiningPropertyMapping.Source], joiningCsvData);
+                                        isNonEmpty = isNonEmpty || foundJoiningValues.Contains(joiningValue);
                                     }
                                 }
                             }
