@@ -472,12 +472,17 @@ namespace DataProcessor.Utility
         public IReadOnlyList<string> GetValues(string columnName, long offset, int maxNonEmptyValues = int.MaxValue, string[] headers = null)
         {
             var parserResource = GetRowParserResource(offset);
-            var parser = parserResource.TextFieldParser;
-            parser.TextFieldType = FieldType.Delimited;
-            parser.SetDelimiters(source.Delimiter);
-            var values = this.GetColumnValuesFromParser(parser, columnName, maxNonEmptyValues, headers);
-            parserResource.Dispose();
-            return values;
+            try
+            {
+                var parser = parserResource.TextFieldParser;
+                parser.TextFieldType = FieldType.Delimited;
+                parser.SetDelimiters(source.Delimiter);
+                return this.GetColumnValuesFromParser(parser, columnName, maxNonEmptyValues, headers);
+            }
+            finally
+            {
+                parserResource.Dispose();
+            }
         }
 
         /// <summary>
@@ -488,10 +493,18 @@ namespace DataProcessor.Utility
         /// <param name="headers">Headers in the case that the batch does not start with a header row.</param>
         public IReadOnlyList<string> GetValues(string columnName, int maxNonEmptyValues = int.MaxValue, string[] headers = null)
         {
-            var parser = source.GetParser();
-            parser.TextFieldType = FieldType.Delimited;
-            parser.SetDelimiters(source.Delimiter);
-            return this.GetColumnValuesFromParser(parser, columnName, maxNonEmptyValues, headers);
+            TextFieldParser parser = null;
+            try
+            {
+                parser = source.GetParser();
+                parser.TextFieldType = FieldType.Delimited;
+                parser.SetDelimiters(source.Delimiter);
+                return this.GetColumnValuesFromParser(parser, columnName, maxNonEmptyValues, headers);
+            }
+            finally
+            {
+                parser?.Dispose();
+            }
         }
 
         private Dictionary<string, string> GetDataRow(IReadOnlyDictionary<string, int> index, IReadOnlyList<string> readFields)

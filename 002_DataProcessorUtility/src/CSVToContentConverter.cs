@@ -575,7 +575,7 @@ namespace DataProcessor.Utility
             var csvFileForReferenceEntity = sourceCsvFileModelData.SingleOrDefault(data => data.Key.Equals(referenceMapping?.Reference.MappingName, StringComparison.OrdinalIgnoreCase));
             foreach (var data in csvFileData.Rows)
             {
-                if (groupingProperty != null && data.ContainsKey(groupingProperty.Name) && !targetCSVFileModel.Rows.Any(row => row.ContainsValue(data[groupingProperty.Name])))
+                if (groupingProperty != null && data.ContainsKey(groupingProperty.Name) && !targetCSVFileModel.Rows.Any(row => row[groupingProperty.Name] == data[groupingProperty.Name]))
                 {
                     targetCSVFileModel.Rows.Add(data);
                 }
@@ -717,7 +717,6 @@ namespace DataProcessor.Utility
                                     joinedRows = joinedRows.SelectMany(joinedRow => (foundJoiningValues.Any() ? foundJoiningValues : individualJoiningValues).Select(joiningValue => new Dictionary<string, string>(joinedRow) { [joiningPropertyMapping.Source] = joiningValue })).ToList();
                                     foreach (var joiningValue in individualJoiningValues)
                                     {
-                                        row[joiningPropertyMapping.Source] = joiningValue;
                                         isNonEmpty = isNonEmpty || foundJoiningValues.Contains(joiningValue);
                                     }
                                 }
@@ -734,8 +733,11 @@ namespace DataProcessor.Utility
                             }
                             else if (alwaysGenerateTargetRow)
                             {
-                                var targetRowData = this.GetTargetRowData(mappedProperties, row, null, null);
-                                targetCSVFileModel.Add(targetRowData);
+                                foreach (var joinedRow in joinedRows)
+                                {
+                                    var targetRowData = this.GetTargetRowData(mappedProperties, joinedRow, null, null);
+                                    targetCSVFileModel.Add(targetRowData);
+                                }
                             }
                         }
                     }
@@ -1023,7 +1025,7 @@ namespace DataProcessor.Utility
             IEnumerable<EntityReferenceData> entityReferenceData = null,
             bool ignoreHeader = false)
         {
-            Func<string, string> constructValueForCsvColumn = value => "\"" + value + "\"";
+            Func<string, string> constructValueForCsvColumn = value => "\"" + value?.Replace("\"", "\"\"") + "\"";
 
             var targetTableSchema = fileConversionSchema.Mappings.Single(mapping => mapping.MappingName.Equals(mappingName, StringComparison.OrdinalIgnoreCase));
 

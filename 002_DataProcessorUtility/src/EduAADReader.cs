@@ -18,7 +18,7 @@ namespace DataProcessor.Utility
         private readonly string tenantId;
         private readonly Func<Task<string>> getAccessTokenTask;
         private readonly string graphRootUrl;
-        private static readonly Dictionary<string, ResourceAccessor> ResourceAccessor = new Dictionary<string, ResourceAccessor>();
+        private static readonly ConcurrentDictionary<string, ResourceAccessor> ResourceAccessor = new ConcurrentDictionary<string, ResourceAccessor>();
 
         public EduAADReader(string tenantId, Func<Task<string>> getAccessTokenTask, string graphRootUrl)
         {
@@ -123,7 +123,7 @@ namespace DataProcessor.Utility
                     string propertyName;
                     if (property.CustomAttributes.Any(customAttrib => customAttrib.AttributeType.FullName.Equals("Newtonsoft.Json.JsonPropertyAttribute", StringComparison.Ordinal)))
                     {
-                        propertyName = property.CustomAttributes.First().ConstructorArguments.First().Value.ToString();
+                        propertyName = property.CustomAttributes.First(customAttrib => customAttrib.AttributeType.FullName.Equals("Newtonsoft.Json.JsonPropertyAttribute", StringComparison.Ordinal)).ConstructorArguments.FirstOrDefault().Value?.ToString() ?? property.Name;
                     }
                     else
                     {
@@ -155,7 +155,7 @@ namespace DataProcessor.Utility
             {
                 accessor = new ResourceAccessor();
                 await accessor.InitializeAsync(tenantId, async () => await getAccessTokenTask(), graphRootUrl);
-                ResourceAccessor.Add(tenantId, accessor);
+                accessor = ResourceAccessor.GetOrAdd(tenantId, accessor);
             }
 
             return accessor;

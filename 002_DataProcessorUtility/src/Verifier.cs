@@ -66,17 +66,13 @@ namespace DataProcessor.Utility
                 sourceData.Join(validAADEntities // Validated by this point as a condition for this to run.
                     , sourceEntity => sourceEntity.SyncSourceId
                     , aadEntity => aadEntity.SyncSourceId
-                    , (sourceEntity, aadEntity) => sourceEntity)
-                , sourceEntity =>
+                    , (sourceEntity, aadEntity) => new { sourceEntity, aadEntity })
+                , pair =>
                 {
                     var errorMessage = new ErrorEntry();
 
-                    // validAADEntities has been validated beforehand.
-                    EntityData aadEntity = validAADEntities.Single(
-                        entity => entity.SyncSourceId.Equals(sourceEntity.SyncSourceId));
-
-                    // Compare the properties of the source entity and the directory entity
-                    CompareRowData(sourceEntity, aadEntity, sourceEntityDefinition, entityMapping, ignoreList, ref errorMessage);
+                    // Compare the properties of the source entity and each directory entity sharing its sync source id
+                    CompareRowData(pair.sourceEntity, pair.aadEntity, sourceEntityDefinition, entityMapping, ignoreList, ref errorMessage);
                     if (errorMessage.ErrorsInSource.Any() || errorMessage.ErrorsInTarget.Any())
                     {
                         errorConcurrentBag.Add(errorMessage);

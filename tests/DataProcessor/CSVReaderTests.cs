@@ -188,5 +188,15 @@ namespace Tests.DataProcessor
             Assert.Equal(new[] { "Bio" }, reader.GetValues("Name"));
             Assert.Equal(new[] { "1" }, reader.GetValues("SIS ID", 1));
         }
+
+        [Fact]
+        public void GetValues_ClosesTheFile()
+        {
+            var source = Write("names.csv", "Name\nAnn\n");
+
+            Assert.Equal(new[] { "Ann" }, new CSVReader(source).GetValues("Name"));
+
+            File.Open(source.FilePath, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+        }
     }
 }

@@ -43,5 +43,16 @@ namespace Tests.DataProcessor
             Assert.Equal(new[] { "Missing from source file. S3" }, referenceErrors.SelectMany(error => error.ErrorsInSource));
             Assert.Equal(new[] { "Missing from directory. S2", "Missing target reference u2 in S1" }, referenceErrors.SelectMany(error => error.ErrorsInTarget).OrderBy(error => error));
         }
+
+        [Fact]
+        public void Compare_DirectoryEntitiesSharingASyncSourceId_ComparesTheSourceWithEach()
+        {
+            var mapping = new EntityMapping { Mappings = new List<PropertyMapping> { new PropertyMapping { Source = "Name", TargetProperty = "displayName" } } };
+
+            Verifier.Compare(new[] { Row("1", "Name", "Ann") }, new[] { Row("1", "displayName", "Ann"), Row("1", "displayName", "Rob") }, new EntityDefinition { Name = "Student", EntityProperties = new List<PropertyDefinition>() }, mapping, new List<string>(), out var errors);
+
+            Assert.Empty(errors.SelectMany(error => error.ErrorsInSource));
+            Assert.Contains("{Rob}", Assert.Single(errors.SelectMany(error => error.ErrorsInTarget)));
+        }
     }
 }

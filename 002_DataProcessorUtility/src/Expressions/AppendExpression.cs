@@ -63,7 +63,7 @@ namespace DataProcessor.Utility.Expressions
             string nonConstantParameter = expressionParameters.Single(
                         parameter => !parameter.IsConstant).Parameter;
 
-            string propertyValue = expressionValue.Replace(suffix, string.Empty);
+            string propertyValue = expressionValue.EndsWith(suffix, StringComparison.Ordinal) ? expressionValue.Substring(0, expressionValue.Length - suffix.Length) : expressionValue;
             return new Dictionary<string, string>()
             {
                 {

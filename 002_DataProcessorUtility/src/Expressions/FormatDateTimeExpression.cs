@@ -73,15 +73,20 @@ namespace DataProcessor.Utility.Expressions
         /// <returns>Returns evaluated string.</returns>
         public string Evaluate(Dictionary<string, string> replacementInput)
         {
+            if (string.IsNullOrEmpty(replacementInput.First().Value))
+            {
+                return replacementInput.First().Value;
+            }
+
             var dateTime = DateTime.ParseExact(replacementInput.First().Value, this.SourceDateFormat, CultureInfo.InvariantCulture);
-            return dateTime.ToString(this.TargetDateFormat);
+            return dateTime.ToString(this.TargetDateFormat, CultureInfo.InvariantCulture);
         }
 
         /// <inheritdoc/>
         public Dictionary<string, string> ReverseEvaluate(string expressionValue)
         {
             var dateTime = DateTime.ParseExact(expressionValue, this.TargetDateFormat, CultureInfo.InvariantCulture);
-            return new Dictionary<string, string> { { this.SourceKeys.First(), dateTime.ToString(this.SourceDateFormat) } };
+            return new Dictionary<string, string> { { this.SourceKeys.First(), dateTime.ToString(this.SourceDateFormat, CultureInfo.InvariantCulture) } };
         }
     }
 }

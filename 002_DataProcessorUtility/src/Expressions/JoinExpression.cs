@@ -89,7 +89,7 @@ namespace DataProcessor.Utility.Expressions
         /// <inheritdoc/>
         public Dictionary<string, string> ReverseEvaluate(string expressionValue)
         {
-            string[] splitValues = expressionValue.Split(this.separator.ToCharArray());
+            string[] splitValues = expressionValue.Split(new[] { this.separator }, StringSplitOptions.None);
             var valueMapping = new Dictionary<string, string>();
             int index = 0;
             foreach (var parameter in this.expressionParameters)

@@ -93,7 +93,7 @@ namespace DataProcessor.Utility.Expressions
         /// <inheritdoc/>
         public Dictionary<string, string> ReverseEvaluate(string expressionValue)
         {
-            var replacedValue = expressionValue.Replace(this.prefix, string.Empty);
+            var replacedValue = expressionValue.StartsWith(this.prefix, StringComparison.Ordinal) ? expressionValue.Substring(this.prefix.Length) : expressionValue;
             return new Dictionary<string, string> { { this.expressionParameters.First().Parameter, replacedValue } };
         }
     }

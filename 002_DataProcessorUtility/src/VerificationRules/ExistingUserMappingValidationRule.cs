@@ -127,7 +127,7 @@ namespace DataProcessor.Utility.VerificationRules
 
                         string[] headerFields = csvFileStream.ReadFields();
 
-                        var headers = headerFields.ToList();
+                        var headers = headerFields?.ToList() ?? new List<string>();
 
                         while (!csvFileStream.EndOfData)
                         {

@@ -63,6 +63,7 @@ namespace Tests.DataProcessor.Conversion
         [InlineData("us-schooldatasyncv2rev1-roles-v1", "o1,o9", false, "sourcedId,title\nt1,Fall\n", "u1,o1,North,t1,Fall,ann@school.org")]
         [InlineData("us-schooldatasyncv2rev1-roles-v1", "o9", false, "sourcedId,title\n", null)]
         [InlineData("us-schooldatasyncv2rev1-classes-v1", "o9", false, "sourcedId,title\n", "u1,o9,,t1,,ann@school.org")]
+        [InlineData("us-schooldatasyncv2rev1-classes-v1", "o8,o9", false, "sourcedId,title\n", "u1,o8,,t1,,ann@school.org\r\nu1,o9,,t1,,ann@school.org")]
         public void ConvertJoinsEachJoiningValueWithTheReferenceRows(string id, string orgIds, bool firstOrgOnly, string terms, string expected)
         {
             var schema = RolesSchema(id, "null", firstOrgOnly);
@@ -139,8 +140,11 @@ namespace Tests.DataProcessor.Conversion
             Assert.Equal("SIS ID,First Name\r\nu1,Ann\r\nu2,Bob", result["Student.csv"]);
         }
 
-        [Fact]
-        public void ConvertGroupsSectionsIntoCoursesWithTheReferencedSchool()
+        [Theory]
+        [InlineData("s1,c1,Math,North\ns2,c1,Math,North\ns3,c2,Art,South", "\"c1\",\"Math\",\"sch1\"\n\"c2\",\"Art\",\"sch2\"")]
+        [InlineData("1,10,Math,North\n2,1,Art,South", "\"10\",\"Math\",\"sch1\"\n\"1\",\"Art\",\"sch2\"")]
+        [InlineData("s1,c1,\"Art \"\"A\"\"\",North", "\"c1\",\"Art \"\"A\"\"\",\"sch1\"")]
+        public void ConvertGroupsSectionsIntoCoursesWithTheReferencedSchool(string sections, string expected)
         {
             var schema = Schema("us-csv-sectiontocourse-v3", "SourceSection=sections.csv;SourceSchool=schools.csv;Course=courses.csv", @"[
   { 'MappingName': 'Schools', 'SourceEntityType': 'SourceSchool', 'Mappings': [ { 'Source': 'SIS ID', 'TargetProperty': 'SIS ID', 'Reference': {} } ] },
@@ -151,13 +155,13 @@ namespace Tests.DataProcessor.Conversion
                 "[ { 'Name': 'Course', 'EntityProperties': [ { 'Name': 'Course SIS ID', 'IsUnique': true } ] } ]");
             var sources = new List<ISource>
             {
-                Source("sections.csv", "Section SIS ID,Course SIS ID,Course Name,School Name\ns1,c1,Math,North\ns2,c1,Math,North\ns3,c2,Art,South\n"),
+                Source("sections.csv", "Section SIS ID,Course SIS ID,Course Name,School Name\n" + sections + "\n"),
                 Source("schools.csv", "SIS ID,Name\nsch1,North\nsch2,South\n")
             };
 
             var result = converter.Convert("tenant", "profile", sources, schema);
 
-            Assert.Equal("Course SIS ID,Course Name,SIS ID\n\"c1\",\"Math\",\"sch1\"\n\"c2\",\"Art\",\"sch2\"", result["courses.csv"]);
+            Assert.Equal("Course SIS ID,Course Name,SIS ID\n" + expected, result["courses.csv"]);
         }
 
         [Fact]

@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using DataProcessor.Utility;
+using Microsoft.Azure.ActiveDirectory.GraphClient.Education;
 using Newtonsoft.Json.Linq;
 using Shared.Resource.DataProcessor;
 using Shared.Resource.GraphResources;
@@ -148,6 +150,31 @@ namespace Tests.DataProcessor.DirectoryVerification
 
             Assert.Equal(new[] { "Missing from source file. sec3" }, errors.SelectMany(error => error.ErrorsInSource));
             Assert.Equal(new[] { "Missing from directory. sec2", missingReference }, errors.SelectMany(error => error.ErrorsInTarget).OrderBy(error => error));
+        }
+
+        [Fact]
+        public void ReadersOfANewTenant_StartingAtOnce_EachReadTheDirectory()
+        {
+            for (var i = 0; i < 200; i++)
+            {
+                var tenant = Guid.NewGuid().ToString();
+                File.WriteAllText(Path.Combine(folder, tenant + ".json"), new JArray(Student("u1", "Ann", "s1")).ToString());
+                var waiting = 2;
+                var reads = Enumerable.Range(0, 2).Select(_ => Task.Factory.StartNew(
+                    () =>
+                    {
+                        // Each thread spins until both run, so that both ask for the new tenant's accessor at once.
+                        Interlocked.Decrement(ref waiting);
+                        while (Volatile.Read(ref waiting) > 0)
+                        {
+                        }
+
+                        return new EduAADReader(tenant, Token, folder).GetResourcesEntitiesAsync<Student>().Result;
+                    },
+                    TaskCreationOptions.LongRunning)).ToArray();
+
+                Assert.All(reads, read => Assert.Equal("u1", read.Result.Single().ObjectId));
+            }
         }
 
         [Theory]
