@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
@@ -128,6 +129,18 @@ namespace Tests.SharedCore
             Assert.Equal("no such school", webError.ResponseBody);
             Assert.Equal(baseAddress + "schools/99", webError.RequestUri);
             Assert.Equal(HttpStatusCode.NotFound, new ExceptionHttpStatusCodeMapper().MapException(webError));
+        }
+
+        [Fact]
+        public async Task IgnoredFailure_PostedForTheResponseKeepsItsBodyReadable()
+        {
+            Telemetry.Start();
+            var client = new JsonWebClient { BaseAddress = baseAddress, TargetService = "Roster" };
+
+            var response = await client.CreateRequest("AddSchool", null, null, null, HttpStatusCode.NotFound).PostAsync<School, HttpResponseMessage>("schools/9", new School { Id = "9" });
+
+            Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
+            Assert.Equal("no such school", await response.Content.ReadAsStringAsync());
         }
     }
 }

@@ -35,6 +35,13 @@ namespace Tests.SharedCore
             public string Email { get; set; }
         }
 
+        public class School
+        {
+            public Dictionary<string, Student> Pupils { get; set; }
+
+            public List<Dictionary<string, string>> Codes { get; set; }
+        }
+
         private const string Start = PiiFormatter.PiiStartMarker;
         private const string End = PiiFormatter.PiiEndMarker;
 
@@ -66,6 +73,20 @@ namespace Tests.SharedCore
             var json = JsonConvert.SerializeObject(section, new PiiJsonConverter());
 
             Assert.Equal($"{{\"Title\":\"Math\",\"Students\":[{{\"name\":\"{Start}Kim Lee{End}\",\"Grade\":7}}],\"Teacher\":{{}}}}", json);
+        }
+
+        [Fact]
+        public void Converter_WritesDictionariesAndMarksPiiInTheirValues()
+        {
+            var school = new School
+            {
+                Pupils = new Dictionary<string, Student> { { "7", new Student { DisplayName = "Kim Lee", Grade = 7 } } },
+                Codes = new List<Dictionary<string, string>> { new Dictionary<string, string> { { "urn", "100001" } } },
+            };
+
+            var json = JsonConvert.SerializeObject(school, new PiiJsonConverter());
+
+            Assert.Equal($"{{\"Pupils\":{{\"7\":{{\"name\":\"{Start}Kim Lee{End}\",\"Grade\":7}}}},\"Codes\":[{{\"urn\":\"100001\"}}]}}", json);
         }
     }
 }

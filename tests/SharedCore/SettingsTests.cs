@@ -36,5 +36,11 @@ namespace Tests.SharedCore
         {
             Assert.Throws<ConfigurationErrorsException>(() => new ApplicationSettings().GetSetting<int>(key));
         }
+
+        [Fact]
+        public void IsUserInTenantList_AbsentListRestrictsNoOne()
+        {
+            Assert.True(new ApplicationSettings().IsUserInTenantList("teacher@contoso.com", "NoSuchSetting"));
+        }
     }
 }

@@ -97,6 +97,10 @@ namespace Shared.Core.Configuration
             }
 
             var csvTenantDomains = GetSetting<string>(tenantListConfigKey, string.Empty, false);
+            if (csvTenantDomains.Length == 0)
+            {
+                return true;
+            }
 
             var parts = upn.Split('@');
             var upnDomain = parts.Length == 2 ? parts[1] : upn;

@@ -13,7 +13,7 @@ namespace Shared.Core.Configuration
         public string Address => base["address"].ToString();
     }
 
-    [ConfigurationCollection(typeof(Tenant), AddItemName = "User")]
+    [ConfigurationCollection(typeof(User), AddItemName = "User")]
     class UserList : ConfigurationElementCollection
     {
         protected override ConfigurationElement CreateNewElement()

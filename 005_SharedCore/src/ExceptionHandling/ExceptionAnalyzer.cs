@@ -14,16 +14,16 @@ namespace Shared.Core.ExceptionHandling
 
         public static Exception FindException<TException>(Exception ex)
         {
-            var queue = new Queue<Exception>();
-            queue.Enqueue(ex);
+            var queue = new Queue<(Exception, int)>();
+            queue.Enqueue((ex, 0));
 
-            // The bound counts exceptions waiting in the queue. An aggregate with 25 inner
-            // exceptions fills it past 20, so the loop ends and null is returned.
-            while (queue.Count > 0 && queue.Count < MaxDepth)
+            // The bound counts levels of nesting, so an aggregate with many inner exceptions is
+            // searched through all of them.
+            while (queue.Count > 0)
             {
-                var current = queue.Dequeue();
+                var (current, depth) = queue.Dequeue();
 
-                if (current is null)
+                if (current is null || depth >= MaxDepth)
                 {
                     continue;
                 }
@@ -37,12 +37,12 @@ namespace Shared.Core.ExceptionHandling
                 {
                     foreach (var inner in aggregate.InnerExceptions)
                     {
-                        queue.Enqueue(inner);
+                        queue.Enqueue((inner, depth + 1));
                     }
                 }
                 else if (current.InnerException != null)
                 {
-                    queue.Enqueue(current.InnerException);
+                    queue.Enqueue((current.InnerException, depth + 1));
                 }
             }
 

@@ -280,8 +280,11 @@ namespace Shared.Core.Logging
                 this.WriteToAlternateLogs(extendedBondObject.Name,
                     extendedBondObject.State, DateTime.UtcNow, IfxTracingLevel.Informational);
                 // Audit
-                IfxAudit.LogExtendedApplicationAudit(extendedBondObject, auditMandatoryProperties,
-                    auditOptionalProperties);
+                if (this.iFxInitialized)
+                {
+                    IfxAudit.LogExtendedApplicationAudit(extendedBondObject, auditMandatoryProperties,
+                        auditOptionalProperties);
+                }
             });
         }
 
@@ -396,6 +399,11 @@ namespace Shared.Core.Logging
         {
             this.HandleMetricLogAction(() =>
             {
+                if (!this.iFxInitialized)
+                {
+                    return new Tuple<bool, ErrorContext>(true, default(ErrorContext));
+                }
+
                 ErrorContext rc = default(ErrorContext);
 
                 Metric metric = new Metric(metricName, tenantId, userId, measurableEntity);
@@ -524,7 +532,7 @@ namespace Shared.Core.Logging
 
         private void HandleLogAction(Action logAction)
         {
-            if (!this.iFxInitialized)
+            if (!this.iFxInitialized && !this.LocalDebugTraceEnabled)
             {
                 return;
             }
@@ -631,7 +639,7 @@ namespace Shared.Core.Logging
                         : message ?? String.Empty;
 
                     var messageLength = messageToSend.Length;
-                    var numberOfSplits = messageLength / MaxMessageSizeInBytes + 1;
+                    var numberOfSplits = (messageLength - 1) / MaxMessageSizeInBytes + 1;
 
                     if (numberOfSplits == 1)
                     {

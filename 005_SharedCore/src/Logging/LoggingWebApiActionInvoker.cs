@@ -111,6 +111,7 @@ namespace Shared.Core.Logging
                     {
                         return responseMsg;
                     }
+                    responseMsg = (ex as HttpResponseException)?.Response;
                     throw;
                 }
                 finally

@@ -142,6 +142,8 @@ namespace Shared.Core.Logging
 
         protected bool _disposed;
 
+        private Operation _parentOperation;
+
         protected ConcurrentDictionary<string, string> ExtensionData { get; set; } = new ConcurrentDictionary<string, string>();
 
         // allows to track events happened outside the automatically managed scopes,
@@ -175,6 +177,7 @@ namespace Shared.Core.Logging
             string callingMember = "", string callingMemberFile = "", int callingMemberLine = 0)
         {
             Operation parentOperation = (Operation) CallContext.LogicalGetData(CallContextCurrentOperation);
+            _parentOperation = parentOperation;
             // Copy parent info to child
             if (parentOperation != null)
             {
@@ -199,7 +202,7 @@ namespace Shared.Core.Logging
             if (String.IsNullOrWhiteSpace(key) || String.IsNullOrEmpty(value))
                 return;
 
-            ExtensionData.AddOrUpdate(key, value, (k, v) => v.Contains(value) ? v : string.Join(";", v, value));
+            ExtensionData.AddOrUpdate(key, value, (k, v) => v.Split(';').Contains(value) ? v : string.Join(";", v, value));
         }
 
         /// <summary>
@@ -267,14 +270,16 @@ namespace Shared.Core.Logging
 
         public virtual void Dispose()
         {
-            object parentOperation = CallContext.LogicalGetData(CallContextParentOperation);
+            Operation parentOperation = _parentOperation;
             if (parentOperation != null)
             {
                 CallContext.LogicalSetData(CallContextCurrentOperation, parentOperation);
+                CallContext.LogicalSetData(CallContextParentOperation, parentOperation._parentOperation);
                 return;
             }
 
             CallContext.FreeNamedDataSlot(CallContextCurrentOperation);
+            CallContext.FreeNamedDataSlot(CallContextParentOperation);
         }
 
         #endregion

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -20,7 +21,7 @@ namespace Shared.Core.Logging
     {
         public override bool CanConvert(Type objectType)
         {
-            return true;
+            return !typeof(IDictionary).IsAssignableFrom(objectType);
         }
 
         public override bool CanRead { get { return false; } }
@@ -104,6 +105,10 @@ namespace Shared.Core.Logging
         {
             switch (token.Type)
             {
+                case JTokenType.Object when !CanConvert(valueType):
+                    serializer.Serialize(writer, token.ToObject(valueType));
+                    break;
+
                 case JTokenType.Object:
                     WritePiiObject(writer, serializer, (JObject)token, valueType);
                     break;
@@ -155,8 +160,8 @@ namespace Shared.Core.Logging
             if (propertyInfo.GetCustomAttributes(typeof(JsonConverterAttribute), false).Any())
             {
                 Object obj = Activator.CreateInstance((propertyInfo.GetCustomAttributes(typeof(JsonConverterAttribute), false).First() as JsonConverterAttribute).ConverterType);
-                string jsonString = JsonConvert.SerializeObject(property.Value.ToString(), Formatting.Indented, obj as JsonConverter);
-                writer.WriteValue(jsonString);
+                string jsonString = JsonConvert.SerializeObject(property.Value.ToObject(propertyInfo.PropertyType), Formatting.Indented, obj as JsonConverter);
+                writer.WriteRawValue(jsonString);
                 return;
             }
 

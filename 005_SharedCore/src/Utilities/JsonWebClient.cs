@@ -4,6 +4,7 @@ using Shared.Core.Exceptions;
 using Shared.Core.Logging;
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Diagnostics.CodeAnalysis;
@@ -286,7 +287,7 @@ namespace Shared.Core.Utilities
 
             static HttpRequestSender()
             {
-                HttpClients = new Dictionary<string, HttpClient>();
+                HttpClients = new ConcurrentDictionary<string, HttpClient>();
                 HttpClients.Add(SyntheticFailure, new HttpClient(new FailureSimulatingHttpMessageHandler()));
             }
 
@@ -411,7 +412,7 @@ namespace Shared.Core.Utilities
             public IWebRequest SetRetrySocketExceptions(bool retrySocket, int maxAttempts)
             {
                 _retrySocketExceptions = retrySocket;
-                _maxAttempts = retrySocket ? maxAttempts : 0;
+                _maxAttempts = retrySocket ? maxAttempts : _maxAttempts;
                 return this;
             }
 
@@ -457,6 +458,7 @@ namespace Shared.Core.Utilities
 
                 if (!response.IsSuccessStatusCode)
                 {
+                    response.Dispose();
                     return null;
                 }
 
@@ -469,6 +471,7 @@ namespace Shared.Core.Utilities
 
                 if (!responseMessage.IsSuccessStatusCode)
                 {
+                    responseMessage.Dispose();
                     return null;
                 }
                 return new StreamWithMetadata() { Stream = await responseMessage.Content.ReadAsStreamAsync(), Metadata = { MediaType = responseMessage.Content.Headers.ContentType?.MediaType } };
@@ -494,6 +497,7 @@ namespace Shared.Core.Utilities
 
                 if (!responseMessage.IsSuccessStatusCode)
                 {
+                    responseMessage.Dispose();
                     return default;
                 }
 
@@ -560,10 +564,10 @@ namespace Shared.Core.Utilities
                                 httpRequestMessage.Headers.TryAddWithoutValidation(reqHeader.Key, reqHeader.Value);
                             }
 
-                            var timeoutSource = new CancellationTokenSource();
+                            using var timeoutSource = new CancellationTokenSource();
                             timeoutSource.CancelAfter(_timeout ?? DefaultRequestTimeout);
 
-                            var requestCancellationSource = _cancellationTokenSource == null
+                            using var requestCancellationSource = _cancellationTokenSource == null
                                 ? timeoutSource
                                 : CancellationTokenSource.CreateLinkedTokenSource(_cancellationTokenSource.Token, timeoutSource.Token);
 
@@ -620,6 +624,8 @@ namespace Shared.Core.Utilities
                     {
                         while (attempts < _maxAttempts)
                         {
+                            responseMessage?.RequestMessage?.Dispose();
+                            responseMessage?.Dispose();
                             var clonedHttpRequestMessage = await CloneHttpRequestMessageAsync(httpRequestMessage);
                             attempts++;
 
@@ -636,6 +642,7 @@ namespace Shared.Core.Utilities
                                 if (_retrySocketExceptions && attempts < _maxAttempts && ExceptionAnalyzer.FindException<SocketException>(exp) != null)
                                 {
                                     EventTrace.Log.Message($"{nameof(SendAsync)}: Request try #{attempts}, SocketException response is {exp.ToString()}");
+                                    clonedHttpRequestMessage.Dispose();
                                     continue;
                                 }
 
@@ -801,9 +808,10 @@ namespace Shared.Core.Utilities
                             };
                         }
                     }
-                    finally
+                    catch
                     {
                         responseMessage.Dispose();
+                        throw;
                     }
                 }
             }

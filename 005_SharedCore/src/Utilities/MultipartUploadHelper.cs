@@ -38,7 +38,9 @@ namespace Shared.Core.Utilities
             catch
             {
                 // Any read failure, including a body that is not multipart, becomes a 415
-                // response, and the original exception is discarded.
+                // response, and the original exception is discarded. Files saved before the
+                // failure are deleted.
+                new MultipartUploadHelper(streamProvider).Dispose();
                 throw new HttpResponseException(HttpStatusCode.UnsupportedMediaType);
             }
 

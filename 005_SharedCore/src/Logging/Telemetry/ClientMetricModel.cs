@@ -25,6 +25,11 @@ namespace Shared.Core.Logging.Telemetry
             Check.IfNullOrEmptyOrBlank(user.Id).ThrowArgumentException(nameof(user.Id));
             Check.IfNullOrEmptyOrBlank(user.TenantId).ThrowArgumentException(nameof(user.TenantId));
 
+            if (this.Metrics == null)
+            {
+                return;
+            }
+
             foreach (ClientMetricEntry metric in this.Metrics)
             {
                 Check.IfNull(metric).ThrowArgumentException(nameof(metric));
