@@ -632,7 +632,7 @@ namespace Shared.Resource
             };
 
         /// <summary>The date string formats we are expecting.</summary>
-        public static readonly string[] DateStringFormats = new[] { "yyyy{0}MM{0}dd", "yyyy{0}dd{0}mm", "MM{0}dd{0}yyyy", "dd{0}MM{0}yyyy" };
+        public static readonly string[] DateStringFormats = new[] { "yyyy{0}MM{0}dd", "yyyy{0}dd{0}MM", "MM{0}dd{0}yyyy", "dd{0}MM{0}yyyy" };
 
         /// <summary>The building blocks of identity token to identify the service.</summary>
         public static readonly string[] OneRosterProviders = new[]

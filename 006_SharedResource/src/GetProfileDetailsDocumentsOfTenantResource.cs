@@ -16,7 +16,7 @@ namespace Shared.Resource
         public string TenantId { get; set; }
 
         public bool? FetchInsightsEnabledProfilesOnly { get; set; }
-        public readonly SdsMetadataDocumentType SdsMetadataDocumentType;
+        public SdsMetadataDocumentType SdsMetadataDocumentType { get; set; }
         public bool? FetchSchemaProperties { get; set; }
     }
 }

@@ -37,6 +37,7 @@ namespace Shared.Resource
             this.JoiningPropertyRequiresExpression = objectGroup.JoiningPropertyRequiresExpression;
             this.UserEntityMapping = objectGroup.UserEntityMapping;
             this.UserEntityToSchoolMappings = objectGroup.UserEntityToSchoolMappings;
+            this.UserEntityToSectionMappings = objectGroup.UserEntityToSectionMappings;
             this.JoiningPropertyTarget = objectGroup.JoiningPropertyTarget;
             this.JoiningPropertyTargetCandidatesWithSamples = objectGroup.JoiningPropertyTargetCandidatesWithSamples;
             this.JoiningPropertySourceWithDomainValidationRegex = objectGroup.JoiningPropertySourceWithDomainValidationRegex;

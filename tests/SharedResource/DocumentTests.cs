@@ -22,6 +22,7 @@ namespace Tests.SharedResource
             Assert.Equal("t1", new TenantDocument { TenantId = "t1" }.Id);
             Assert.Equal("t1.TeacherAnalyticsTenantDetails", new TeacherAnalyticsDocument { TenantId = "t1" }.Id);
             Assert.Equal("EmailDailyNotification.TenantMasterTaskDocument.eu", master.Id);
+            Assert.Equal("EmailDailyNotification.TenantMasterTaskDocument.", new MasterTaskDocument { TaskType = SdsTaskDocumentType.EmailDailyNotification, SdsMetadataDocumentType = SdsMetadataDocumentType.TenantMasterTaskDocument }.Id);
             Assert.Equal(86400, master.LastCheckedInUtcInSeconds);
             Assert.Equal("t1.ProfileIndividualTaskDocument.ProfileExpiration.p1", profileTask.Id);
             Assert.Equal(0, profileTask.DateTimeToProcessInSeconds);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json;
 using Shared.Resource.GraphResources;
 using Shared.Resource.GraphResources.Utilities;
 using Xunit;
@@ -10,6 +11,15 @@ namespace Tests.SharedResource
 {
     public class GraphResourceTests
     {
+        public class UnnamedJsonProperty
+        {
+            [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+            public string Mail { get; set; }
+
+            [JsonProperty("userPrincipalName")]
+            public string PrincipalName { get; set; }
+        }
+
         [Fact]
         public void F12_SchoolConvertsFromTheDirectoryAndToAndFromGraph()
         {
@@ -55,6 +65,14 @@ namespace Tests.SharedResource
             Assert.Equal("rule", dynamicResource.ToLegacyDynamicGroup().MembershipRule);
             Assert.Equal("rule", dynamicResource.ToGraphGroup().MembershipRule);
             Assert.Equal(("g1", "Maths 7"), (securityGroup.GraphId, securityGroup.Name));
+        }
+
+        [Fact]
+        public void F12_SelectKeepsAPropertyWhoseJsonAttributeHasNoName()
+        {
+            var select = GraphRequestOptions.Parse<UnnamedJsonProperty>().Select.Split(',');
+
+            Assert.Equal(new[] { "Mail", "userPrincipalName" }, select);
         }
 
         [Fact]

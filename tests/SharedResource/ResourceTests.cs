@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel.DataAnnotations;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json;
@@ -11,6 +12,7 @@ using Shared.Resource.EduConnect;
 using Shared.Resource.LogicApps;
 using Shared.Resource.Metrics;
 using Shared.Resource.OrganizationService;
+using Shared.Resource.SISInventory.Models.Extraction;
 using Shared.Resource.SISService;
 using Shared.Resource.SisRestClient;
 using Shared.Resource.SyncProfileService;
@@ -108,7 +110,8 @@ namespace Tests.SharedResource
         {
             var waiting = new ProfileLogicAppStatus { RunStatus = WorkflowRunStatus.Waiting };
             var extracting = new ProfileLogicAppStatus { RunStatus = WorkflowRunStatus.Succeeded, ExtractionStartTime = "2024-01-01" };
-            var cancelled = new ProfileLogicAppStatus { RunStatus = WorkflowRunStatus.Cancelled };
+            var cancelled = new ProfileLogicAppStatus { WorkflowState = WorkflowState.Disabled, RunStatus = WorkflowRunStatus.Cancelled };
+            var idle = new ProfileLogicAppStatus { WorkflowState = WorkflowState.Enabled, RunStatus = WorkflowRunStatus.Succeeded };
             var required = new SyncObjectGroupResource("Student", "Students", false, true, null, SyncObjectGroupUIBehavior.None, null, false, null, null, null, null, null, null, null);
             var message = new ValidationMessage
             {
@@ -119,13 +122,47 @@ namespace Tests.SharedResource
 
             Assert.True(waiting.IsRunInProgress() && waiting.IsExtractionInProgress() && waiting.IsLogicAppEnabled() && !waiting.IsRunFailed());
             Assert.True(extracting.IsExtractionInProgress() && !extracting.IsRunInProgress() && !extracting.IsLogicAppEnabled());
-            Assert.True(cancelled.IsRunFailed() && cancelled.IsLogicAppEnabled() && !cancelled.IsExtractionInProgress());
+            Assert.True(cancelled.IsRunFailed() && !cancelled.IsLogicAppEnabled() && !cancelled.IsExtractionInProgress());
+            Assert.True(idle.IsLogicAppEnabled() && !idle.IsRunInProgress() && !idle.IsRunFailed());
             Assert.True(required.SyncEnabled);
             Assert.Equal((3, 0), (message.ErrorCount, message.WarningCount));
             Assert.True(new SyncProfileResource { DataSource = DataSourceType.Clever }.IsIncludedInPreview);
             Assert.False(new SyncProfileResource { DataSource = DataSourceType.CSV }.IsIncludedInPreview);
             Assert.True(new SyncProfileResource { DataSource = DataSourceType.CSV, TempInstanceId = "temp-1" }.IsIncludedInPreview);
             Assert.False(new SyncProfileResource { DataSource = DataSourceType.ASM }.IsIncludedInPreview);
+        }
+
+        [Fact]
+        public void ObjectGroupCloneCopiesItsMappings()
+        {
+            var group = new SyncObjectGroupResource { Id = "Student", UserEntityToSchoolMappings = new Collection<string> { "School SIS ID" }, UserEntityToSectionMappings = new Collection<string> { "Section SIS ID" } };
+
+            var clone = new SyncObjectGroupResource(group);
+
+            Assert.Equal(("Student", "School SIS ID", "Section SIS ID"), (clone.Id, clone.UserEntityToSchoolMappings.Single(), clone.UserEntityToSectionMappings?.Single()));
+        }
+
+        [Fact]
+        public void JsonDataDefinitionWithoutChildrenIsValidated()
+        {
+            var leaf = new JsonDataDefinition { Name = "users", JsonPath = "$.users", ValueType = typeof(string) };
+
+            Assert.True(leaf.IsValid(out var leafErrors));
+            Assert.Empty(leafErrors);
+            Assert.False(new JsonDataDefinition { Name = "users" }.IsValid(out var errors));
+            Assert.Equal(new[] { "JsonPath of property users is empty", "ValueType of property users is null" }, errors);
+        }
+
+        [Theory]
+        [InlineData(0, "2024-02-25")]
+        [InlineData(1, "2024-25-02")]
+        [InlineData(2, "02-25-2024")]
+        [InlineData(3, "25-02-2024")]
+        public void DateStringFormatsReadTheDayMonthAndYear(int index, string text)
+        {
+            var format = string.Format(Constants.DateStringFormats[index], "-");
+
+            Assert.Equal(new DateTime(2024, 2, 25), DateTime.ParseExact(text, format, CultureInfo.InvariantCulture));
         }
 
         [Fact]

@@ -79,7 +79,9 @@ namespace Tests.SharedResource
             Assert.IsType<SynchronizationOAuth1ConnectionSettings>(oauth1);
             var clientCredentials = Assert.IsType<SynchronizationOAuth2ClientCredentialsConnectionSettings>(oauth2);
             Assert.Equal(("id2", "https://token", "roster"), (clientCredentials.ClientId, clientCredentials.TokenUrl, clientCredentials.Scope));
-            Assert.Throws<InvalidOperationException>(() => Read("{'$type':'SynchronizationOAuth2AuthorizationCodeConnectionSettings','ClientId':'x'}"));
+            var authorizationCode = Assert.IsType<SynchronizationOAuth2AuthorizationCodeConnectionSettings>(Read("{'$type':'SynchronizationOAuth2AuthorizationCodeConnectionSettings','ClientId':'id3','ServerUrl':'https://sis','RefreshToken':'rt'}"));
+            Assert.Equal(("id3", "https://sis", "rt"), (authorizationCode.ClientId, authorizationCode.ServerUrl, authorizationCode.RefreshToken));
+            Assert.Throws<InvalidOperationException>(() => Read("{'$type':'SynchronizationBasicConnectionSettings','ClientId':'x'}"));
             Assert.Throws<InvalidOperationException>(() => Read("{'ClientId':'x'}"));
             Assert.False(converter.CanConvert(typeof(SynchronizationOAuth1ConnectionSettings)));
         }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Microsoft.VisualBasic.FileIO;
 using Microsoft.WindowsAzure.Storage.Blob;
-using Microsoft.WindowsAzure.Storage.Auth;
 
 namespace Shared.Resource.DataProcessor
 {
@@ -34,9 +33,7 @@ namespace Shared.Resource.DataProcessor
 
         public DateTimeOffset GetLastModifiedDateTimeOffset()
         {
-            var storageCredentials = new StorageCredentials(blobUri);
-            var client = new CloudBlobClient(new Uri(blobUri), storageCredentials);
-            var file = client.GetBlobReferenceFromServer(new Uri(blobUri));
+            var file = new CloudBlob(new Uri(this.blobUri));
             file.FetchAttributes();
             return file.Properties.LastModified ?? DateTimeOffset.MinValue;
         }
@@ -92,6 +89,11 @@ namespace Shared.Resource.DataProcessor
             {
                 var eolCharacterAsByte = System.Text.Encoding.ASCII.GetBytes("\n")[0];
                 returnLength = Array.LastIndexOf(blobData, eolCharacterAsByte);
+            }
+
+            if (returnLength == -1)
+            {
+                throw new Exception("No end of line character found, cannot return GetRowParser");
             }
 
             // download the final data chunk used by the TextFieldParser

@@ -41,7 +41,7 @@ namespace Shared.Resource.LogicApps
 
         public bool IsLogicAppEnabled()
         {
-            return this.RunStatus == WorkflowRunStatus.Cancelled ||
+            return this.WorkflowState == WorkflowState.Enabled ||
                 this.IsRunInProgress();
         }
 

@@ -51,6 +51,10 @@ namespace Shared.Resource.ProfileManagement
                 {
                     connectionSetting = serializer.Deserialize<SynchronizationOAuth2ClientCredentialsConnectionSettings>(jsonObject.CreateReader());
                 }
+                else if (serializedType.IndexOf(typeof(SynchronizationOAuth2AuthorizationCodeConnectionSettings).Name, StringComparison.OrdinalIgnoreCase) >= 0)
+                {
+                    connectionSetting = serializer.Deserialize<SynchronizationOAuth2AuthorizationCodeConnectionSettings>(jsonObject.CreateReader());
+                }
                 else
                 {
                     throw new InvalidOperationException($"The type {serializedType} of connection settings could not be deserialized");

@@ -67,7 +67,7 @@ namespace Shared.Resource.ScheduledTasks
 
         private string CreatedDocumentId()
         {
-            return this.TaskType.ToString() + "." + this.SdsMetadataDocumentType.ToString() + "." + this.Region.ToString();
+            return this.TaskType.ToString() + "." + this.SdsMetadataDocumentType.ToString() + "." + this.Region;
         }
     }
 }

@@ -118,7 +118,7 @@ namespace Shared.Resource.GraphResources.Utilities
             Check.IfNull(member).ThrowArgumentNullException(nameof(member));
 
             var customAttributes = member.GetCustomAttributes<JsonPropertyAttribute>(true).ToList();
-            propertyName = customAttributes.Count > 0 ? customAttributes[0].PropertyName : propertyName;
+            propertyName = customAttributes.Count > 0 ? customAttributes[0].PropertyName ?? propertyName : propertyName;
         }
 
         private static void GetLowerCasePropertyName(MemberInfo member, ref string propertyName)

@@ -29,7 +29,7 @@ namespace Shared.Resource.SISInventory.Models.Extraction
             validationErrors = new List<string>();
 
             validationErrors.AddRange(ValidateJsonDataDefinition(this));
-            foreach (var childProperty in PropertyDefinitions)
+            foreach (var childProperty in PropertyDefinitions ?? new List<JsonDataDefinition>())
             {
                 validationErrors.AddRange(ValidateJsonDataDefinition(childProperty));
             }
