@@ -57,7 +57,7 @@ namespace DataConversion
                     string.Format(Strings.Convert_FileNameCaseIncorrect, filename, actualFileName, filename));
             }
 
-            var csvReader = new TextFieldParser(filePath) { TextFieldType = FieldType.Delimited };
+            using var csvReader = new TextFieldParser(filePath) { TextFieldType = FieldType.Delimited };
             csvReader.SetDelimiters(CsvDelimiter);
             var header = csvReader.ReadFields();
             if (header == null)
@@ -133,9 +133,9 @@ namespace DataConversion
                                 StringComparison.OrdinalIgnoreCase));
                         var csvPropertyValue = string.IsNullOrEmpty(propertyValue.Value) ?
                             propertyMapping.DefaultValue : propertyValue.Value;
-                        if (csvPropertyValue.Contains(CsvDelimiter))
+                        if (csvPropertyValue.Contains(CsvDelimiter) || csvPropertyValue.Contains("\""))
                         {
-                            csvPropertyValue = "\"" + csvPropertyValue + "\"";
+                            csvPropertyValue = "\"" + csvPropertyValue.Replace("\"", "\"\"") + "\"";
                         }
                         values.Add(csvPropertyValue);
                     }

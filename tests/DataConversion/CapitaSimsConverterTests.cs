@@ -68,6 +68,14 @@ namespace Tests.DataConversion
         }
 
         [Fact]
+        public void ConvertToSdsFiles_LeavesNoSourceFileOpen()
+        {
+            new CapitaSimsConverter(logger, sims, ShippedSchema).ConvertToSdsFiles(destination);
+
+            Assert.All(Directory.GetFiles(sims), file => File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose());
+        }
+
+        [Fact]
         public void Constructor_ThrowsWhenTheExportFolderIsMissing()
         {
             var missing = Path.Combine(sims, "nowhere");
