@@ -19,6 +19,7 @@ namespace FileSplitter.Core
 
         public bool WriteRecords(int partitions)
         {
+            csvReader.Dispose();
             string pathTemplate = partitioner.GetDirectoryTemplate();
             for (var partition = 0; partition < partitions; partition++)
             {
@@ -31,7 +32,7 @@ namespace FileSplitter.Core
 
                 var pathToWriteFile = profileDirPath + "\\" + fileName;
 
-                File.Copy(folderPath + "\\" + fileName, pathToWriteFile);
+                File.Copy(folderPath + "\\" + fileName, pathToWriteFile, true);
             }
 
             return false;

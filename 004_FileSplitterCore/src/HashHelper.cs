@@ -17,8 +17,8 @@ namespace FileSplitter.Core
         public int GetBucket(string id)
         {
             var computedHash = md5.ComputeHash(Encoding.UTF8.GetBytes(id));
-            var val  =Math.Abs( BitConverter.ToInt32(computedHash,0));
-            return val%numOfBuckets;
+            var val  =Math.Abs( (long)BitConverter.ToInt32(computedHash,0));
+            return (int)(val%numOfBuckets);
         }
         
     }

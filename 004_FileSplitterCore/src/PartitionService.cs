@@ -48,7 +48,7 @@ namespace FileSplitter.Core
 
         public void CreateFileInOutputDirectories(string fileName)
         {
-            var reader = new CSVFileReader(inputFolder + "\\" + fileName);
+            using var reader = new CSVFileReader(inputFolder + "\\" + fileName);
             string[] header = reader.ReadCSVHeader();
 
             string pathTemplate = GetDirectoryTemplate();

@@ -22,6 +22,7 @@ namespace FileSplitter.Core
             var records = csvReader.ReadCSVRecordChunk(ChunkSize);
             if(records.Count==0)
             {
+                csvReader.Dispose();
                 return false;
             }
             string pathTemplate = partitioner.GetDirectoryTemplate();

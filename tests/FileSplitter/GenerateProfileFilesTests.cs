@@ -63,6 +63,29 @@ namespace Tests.FileSplitter
             }
         }
 
+        [Theory]
+        [InlineData("section.csv")]
+        [InlineData("teacherroster.csv")]
+        public void Generate_LeavesTheSourceFilesFree(string name)
+        {
+            Split();
+
+            File.Open(Path.Combine(folder, name), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+        }
+
+        [Fact]
+        public void Generate_RunsAgainIntoTheSameProfileFolders()
+        {
+            var first = new GenerateProfileFiles(folder, 2);
+            first.Generate();
+            var again = new GenerateProfileFiles(folder, 2);
+            again.GetPartitioner().DirectoryNameSuffix = first.GetPartitioner().DirectoryNameSuffix;
+
+            again.Generate();
+
+            Assert.All(Directory.GetDirectories(folder), p => Assert.Equal(File.ReadAllText(Path.Combine(folder, "section.csv")), File.ReadAllText(Path.Combine(p, "section.csv"))));
+        }
+
         [Fact]
         public void Generate_WritesRowsWithTheHeadersSeparatorUnderAnyCulture()
         {
