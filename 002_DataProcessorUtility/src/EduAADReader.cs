@@ -99,7 +99,7 @@ namespace DataProcessor.Utility
                 var members = await this.GetDataFromAllPagesAsync((PagedResult<TMemberEntity>)result);
                 var references = this.ConvertToRowData(members, referencePropertyMapping).Select(memberEntity => new EntityReferenceData
                 {
-                    ParentSourceId = containerEntityData.Single(entityData => entityData.Properties["ObjectId"].Equals(entity.ObjectId)).SyncSourceId,
+                    ParentSourceId = (containerEntityData.SingleOrDefault(entityData => entityData.Properties["ObjectId"].Equals(entity.ObjectId)) ?? this.ConvertToRowData(new List<TSourceEntity> { entity }, parentPropertyMapping).Single()).SyncSourceId,
                     ReferenceSourceId = memberEntity.SyncSourceId,
                 });
 

@@ -153,6 +153,24 @@ namespace Tests.DataProcessor.DirectoryVerification
         }
 
         [Fact]
+        public async Task VerifyTeacherMembership_SectionsSharingASyncId_EachGiveTheirMembers()
+        {
+            WriteDirectory(new[]
+            {
+                Entry("ut1", "Teacher", "Tia", EduExtensions.TeacherSyncSourceId, "t1"),
+                Entry("ut2", "Teacher", "Tom", EduExtensions.TeacherSyncSourceId, "t2"),
+                Entry("g1", "Section", "Maths", EduExtensions.SectionSyncSourceId, "sec1", "ut1", "ut1"),
+                Entry("g2", "Section", "Maths", EduExtensions.SectionSyncSourceId, "sec1", "ut2", "ut2"),
+            });
+            var schema = Schema();
+            var csv = WriteCsv("TeacherRoster.csv", "Section SIS ID,SIS ID\nsec1,t1\nsec1,t2\n");
+
+            var errors = await new AADVerifier(new CSVReader(csv, schema), new EduAADReader(tenantId, Token, folder), schema).VerifyTeacherMembershipAsync();
+
+            Assert.Empty(errors.SelectMany(error => error.ErrorsInSource.Concat(error.ErrorsInTarget)));
+        }
+
+        [Fact]
         public void ReadersOfANewTenant_StartingAtOnce_EachReadTheDirectory()
         {
             for (var i = 0; i < 200; i++)
