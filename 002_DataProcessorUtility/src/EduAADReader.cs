@@ -97,9 +97,10 @@ namespace DataProcessor.Utility
                 }
 
                 var members = await this.GetDataFromAllPagesAsync((PagedResult<TMemberEntity>)result);
+                var parentSourceId = (containerEntityData.SingleOrDefault(entityData => entityData.Properties["ObjectId"].Equals(entity.ObjectId)) ?? this.ConvertToRowData(new List<TSourceEntity> { entity }, parentPropertyMapping).Single()).SyncSourceId;
                 var references = this.ConvertToRowData(members, referencePropertyMapping).Select(memberEntity => new EntityReferenceData
                 {
-                    ParentSourceId = (containerEntityData.SingleOrDefault(entityData => entityData.Properties["ObjectId"].Equals(entity.ObjectId)) ?? this.ConvertToRowData(new List<TSourceEntity> { entity }, parentPropertyMapping).Single()).SyncSourceId,
+                    ParentSourceId = parentSourceId,
                     ReferenceSourceId = memberEntity.SyncSourceId,
                 });
 
