@@ -25,7 +25,6 @@ namespace Tests.SharedCore
             return kind == "redis" ? new RedisCacheProvider(new ApplicationSettings()) : (ICacheProvider)new InMemoryCacheProvider();
         }
 
-        // E1, E2
         [Theory]
         [InlineData("memory")]
         [InlineData("redis")]
@@ -71,7 +70,6 @@ namespace Tests.SharedCore
             Assert.Null(cache.Get(nameof(CachedSchool) + ":" + school.Id));
         }
 
-        // E3
         [Fact]
         public void MeasuringWrapper_EmitsACacheOperationMetricPerCall()
         {

@@ -24,7 +24,6 @@ namespace Tests.SharedCore
             { new HttpResponseException(HttpStatusCode.Forbidden), HttpStatusCode.Forbidden },
         };
 
-        // E5
         [Theory]
         [MemberData(nameof(Mappings))]
         public void Mapper_GivesEachExceptionItsStatusCode(Exception exception, HttpStatusCode expected)

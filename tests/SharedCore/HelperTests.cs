@@ -22,7 +22,7 @@ namespace Tests.SharedCore
             { () => Check.IfEmpty(string.Empty).Do(() => throw new FormatException()), typeof(FormatException) },
         };
 
-        // E12: a failed check throws; a passed one does nothing.
+        // A failed check throws; a passed one does nothing.
         [Theory]
         [MemberData(nameof(FailedChecks))]
         public void Check_ThrowsWhenTheCheckFails(Action failedCheck, Type expected)

@@ -84,7 +84,6 @@ namespace Tests.SharedCore
             }
         }
 
-        // E13
         [Fact]
         public async Task Client_GetsAndPostsJsonWithItsHeaders()
         {

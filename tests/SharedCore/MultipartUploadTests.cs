@@ -14,7 +14,6 @@ namespace Tests.SharedCore
     [Collection(SharedCoreCollection.Name)]
     public class MultipartUploadTests
     {
-        // E14
         [Fact]
         public async Task Upload_SavesFilesAndFieldsAndDeletesTheFilesOnDispose()
         {

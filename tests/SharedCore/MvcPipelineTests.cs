@@ -27,7 +27,7 @@ namespace Tests.SharedCore
             public IController Create(RequestContext requestContext, Type controllerType) => GetControllerInstance(requestContext, controllerType);
         }
 
-        // E7. The allow-list is the AllowedIPRanges setting (tests/App.config).
+        // The allow-list is the AllowedIPRanges setting (tests/App.config).
         [Theory]
         [InlineData("192.0.2.10", 200)]
         [InlineData("::ffff:192.0.2.11", 200)]

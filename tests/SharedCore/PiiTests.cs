@@ -45,7 +45,6 @@ namespace Tests.SharedCore
         private const string Start = PiiFormatter.PiiStartMarker;
         private const string End = PiiFormatter.PiiEndMarker;
 
-        // E11
         [Theory]
         [InlineData("default", "Kim Lee", Start + "Kim Lee" + End)]
         [InlineData("url", "https://roster.example/schools/7?name=North", "https://roster.example" + Start + "/schools/7?name=North" + End)]

@@ -7,7 +7,6 @@ namespace Tests.SharedCore
     [Collection(SharedCoreCollection.Name)]
     public class SettingsTests
     {
-        // E4
         [Fact]
         public void Settings_ReadTypedValuesListsTenantsFlightsAndSecuredSettings()
         {

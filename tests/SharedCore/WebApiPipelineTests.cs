@@ -86,7 +86,6 @@ namespace Tests.SharedCore
             return new HttpClient(new HttpServer(config));
         }
 
-        // E6
         [Theory]
         [InlineData("7", HttpStatusCode.OK, "school 7", "Success")]
         [InlineData("missing", HttpStatusCode.NotFound, "RosterProbeController 'missing' was not found.", "ClientError")]

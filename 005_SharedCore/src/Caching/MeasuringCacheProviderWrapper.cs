@@ -33,7 +33,7 @@ namespace Shared.Core.Caching
             Check.IfNull(inner).ThrowArgumentNullException(nameof(inner));
 
             InnerCache = inner;
-            _cacheConfig = (InnerCache as ICacheProviderTelemetry)?.ConnectionInformation ?? null;
+            _cacheConfig = (InnerCache as ICacheProviderTelemetry)?.ConnectionInformation;
         }
 
         /// <summary>

@@ -67,8 +67,7 @@ namespace Shared.Core.Logging
         {
             var correlation = CorrelationContext.Get();
             Check.IfTrue(correlation == null && EventTrace.Log.IsInitialized).ThrowInvalidOperationException("IfxCorrelation.Get is null");
-            var correlationContext = Convert.ToBase64String(correlation);
-            return correlationContext;
+            return Convert.ToBase64String(correlation);
         }
 
         public static void SetCurrentCorrelationContext(string correlationContext)

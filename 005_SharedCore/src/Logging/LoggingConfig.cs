@@ -18,7 +18,7 @@ namespace Shared.Core.Logging
     public static class LoggingConfig
     {
         /// <summary>
-        /// Role instance format, append 001 to the role name
+        /// Role instance format, append _01 to the role name
         /// </summary>
         private const string DefaultRoleInstanceFormat = "{0}_01";
 

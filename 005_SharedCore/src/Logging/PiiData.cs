@@ -137,8 +137,8 @@ namespace Shared.Core.Logging
 
         private void WritePiiProperty(JsonWriter writer, JsonSerializer serializer, JProperty property, Type propertyType)
         {
-            var propertyMatchingIndex = propertyType.GetProperties();
-            var propertyInfo = GetPropertyInfo(propertyMatchingIndex, property);
+            var properties = propertyType.GetProperties();
+            var propertyInfo = GetPropertyInfo(properties, property);
 
             if ((propertyType.GetCustomAttributes(typeof(AuditIgnoreAttribute), false).Any()) ||
                 (propertyType.GetCustomAttributes(typeof(JsonIgnoreAttribute), false).Any()) ||
@@ -159,8 +159,8 @@ namespace Shared.Core.Logging
 
             if (propertyInfo.GetCustomAttributes(typeof(JsonConverterAttribute), false).Any())
             {
-                Object obj = Activator.CreateInstance((propertyInfo.GetCustomAttributes(typeof(JsonConverterAttribute), false).First() as JsonConverterAttribute).ConverterType);
-                string jsonString = JsonConvert.SerializeObject(property.Value.ToObject(propertyInfo.PropertyType), Formatting.Indented, obj as JsonConverter);
+                Object converter = Activator.CreateInstance((propertyInfo.GetCustomAttributes(typeof(JsonConverterAttribute), false).First() as JsonConverterAttribute).ConverterType);
+                string jsonString = JsonConvert.SerializeObject(property.Value.ToObject(propertyInfo.PropertyType), Formatting.Indented, converter as JsonConverter);
                 writer.WriteRawValue(jsonString);
                 return;
             }

@@ -38,9 +38,9 @@ namespace Shared.Core.Logging
             {
                 throw new InvalidOperationException("user information not in operaton and null dependencyResolver");
             }
-            var currentUser = (IUserIdResolver)dependencyResolver.GetService(typeof(IUserIdResolver));
+            var userIdResolver = (IUserIdResolver)dependencyResolver.GetService(typeof(IUserIdResolver));
             var userFactory = (IUserFactory)dependencyResolver.GetService(typeof(IUserFactory));
-            if (userFactory == null || currentUser == null || currentUser.IsAnonymous())
+            if (userFactory == null || userIdResolver == null || userIdResolver.IsAnonymous())
             {
                 return false;
             }

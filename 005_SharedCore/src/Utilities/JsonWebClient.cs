@@ -318,9 +318,9 @@ namespace Shared.Core.Utilities
                 HttpClients[key].Timeout = Timeout.InfiniteTimeSpan;
             }
 
-            public static async Task<HttpResponseMessage> SendAsync(IWebClient webClient, bool simululateFailure, HttpRequestMessage request, HttpCompletionOption completionOption, CancellationToken cancellationToken)
+            public static async Task<HttpResponseMessage> SendAsync(IWebClient webClient, bool simulateFailure, HttpRequestMessage request, HttpCompletionOption completionOption, CancellationToken cancellationToken)
             {
-                var key = simululateFailure ? SyntheticFailure : webClient.GetType().Name;
+                var key = simulateFailure ? SyntheticFailure : webClient.GetType().Name;
                 if (!HttpClients.ContainsKey(key))
                 {
                     throw new InvalidOperationException(key + " has not been registered to send http requests. Ensure that you have called RegisterType method from static constructor of " + key + ".");
@@ -336,7 +336,7 @@ namespace Shared.Core.Utilities
             private readonly string _targetAction;
             private readonly TimeSpan? _timeout;
             private readonly object _syncLock = new object();
-            private readonly string _tenandId;
+            private readonly string _tenantId;
             private readonly string _userId;
 
             private readonly HttpStatusCode[] _nonSuccessCodesToIgnore;
@@ -356,7 +356,7 @@ namespace Shared.Core.Utilities
                 _client = client;
                 _targetAction = targetAction;
                 _timeout = timeout;
-                _tenandId = tenantId;
+                _tenantId = tenantId;
                 _userId = userId;
                 _nonSuccessCodesToIgnore = nonSuccessCodesToIgnore;
 
@@ -665,7 +665,7 @@ namespace Shared.Core.Utilities
             {
                 var callPoint = (_client.OperationType == OperationApiType.InternalCall) ? "InternalWebCall" : "ExternalWebCall";
                 var endpoint = Shared.Core.Logging.Utilities.GetHostName(uri, _client);
-                var callPerfMetric = new CallPerformanceMetric(callPoint, _tenandId, _userId, true) { CallPoint = operationName, ServiceName = _client.TargetService, ActionName = actionName, Endpoint = endpoint };
+                var callPerfMetric = new CallPerformanceMetric(callPoint, _tenantId, _userId, true) { CallPoint = operationName, ServiceName = _client.TargetService, ActionName = actionName, Endpoint = endpoint };
 
                 return callPerfMetric.Start();
             }
@@ -733,12 +733,12 @@ namespace Shared.Core.Utilities
 
             private static async Task FailClientOperationAsync(HttpResponseException ex, Operation operation)
             {
-                var obj = ex.Response;
+                var response = ex.Response;
 
-                var responseBody = await obj.Content.ReadAsStringAsync();
-                var responseHeaders = GetResponseHeadersToReport(obj.Headers);
+                var responseBody = await response.Content.ReadAsStringAsync();
+                var responseHeaders = GetResponseHeadersToReport(response.Headers);
 
-                FailClientOperation(obj.StatusCode, responseBody, responseHeaders, ex, operation);
+                FailClientOperation(response.StatusCode, responseBody, responseHeaders, ex, operation);
             }
 
             private static void FailClientOperation(HttpStatusCode statusCode, string responseBody, IEnumerable<string> responseHeaders, Exception exception, Operation operation)
