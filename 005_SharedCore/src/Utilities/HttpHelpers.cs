@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web;
@@ -61,39 +62,37 @@ namespace Shared.Core.Utilities
             Check.IfNull(request).ThrowArgumentException(nameof(request));
 
             var values = request.Headers.GetValues(header);
-            return values != null ? System.Linq.Enumerable.First(System.Linq.Enumerable.DefaultIfEmpty(values)) : null;
+            return values != null ? values.DefaultIfEmpty().First() : null;
         }
 
         public static string GetHeader(this HttpRequestHeaders requestHeaders, string header)
         {
             Check.IfNull(requestHeaders).ThrowArgumentException(nameof(requestHeaders));
 
-            var values = default(System.Collections.Generic.IEnumerable<string>);
-            if (!requestHeaders.TryGetValues(header, out values))
+            if (!requestHeaders.TryGetValues(header, out var values))
             {
                 return null;
             }
 
-            return System.Linq.Enumerable.First(values);
+            return values.First();
         }
 
-        public static string GetHeader(this System.Net.Http.Headers.HttpResponseHeaders responseHeaders, string header)
+        public static string GetHeader(this HttpResponseHeaders responseHeaders, string header)
         {
             Check.IfNull(responseHeaders).ThrowArgumentException(nameof(responseHeaders));
 
-            var values = default(System.Collections.Generic.IEnumerable<string>);
-            if (!responseHeaders.TryGetValues(header, out values))
+            if (!responseHeaders.TryGetValues(header, out var values))
             {
                 return null;
             }
 
-            return System.Linq.Enumerable.First(values);
+            return values.First();
         }
 
         public static string GetHeader(this System.Collections.Specialized.NameValueCollection headers, string header)
         {
             var values = headers.GetValues(header);
-            return values != null ? System.Linq.Enumerable.First(values) : null;
+            return values != null ? values.First() : null;
         }
     }
 }
