@@ -17,8 +17,8 @@ namespace FileSplitter.Core
 
         public void WriteCSVHeader(string[] header)
         {
-            using (var reader = new StreamWriter(filePath))
-            using (var csvWriter = new CsvWriter(reader, CultureInfo.InvariantCulture))
+            using (var writer = new StreamWriter(filePath))
+            using (var csvWriter = new CsvWriter(writer, CultureInfo.InvariantCulture))
             {
                 foreach(var headerElement in header)
                 {
@@ -29,7 +29,7 @@ namespace FileSplitter.Core
             }
         }
 
-        public void AppendCSVRecordChunk(List<dynamic> record)
+        public void AppendCSVRecordChunk(List<dynamic> records)
         {
             var csvConfig = new CsvConfiguration(CultureInfo.InvariantCulture)
             {
@@ -40,7 +40,7 @@ namespace FileSplitter.Core
             using(var writer = new StreamWriter(fileStream))
             using (var csvWriter = new CsvWriter(writer, csvConfig))
             {
-                csvWriter.WriteRecords(record);
+                csvWriter.WriteRecords(records);
             }
         }
     }

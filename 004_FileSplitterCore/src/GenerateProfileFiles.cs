@@ -8,7 +8,7 @@ namespace FileSplitter.Core
     {
         private string folderPath;
         private int numberOfProfiles;
-        private PartitionService partioner;
+        private PartitionService partitioner;
         List<string> filesToDuplicate;
         List<string> filesToSplit;
 
@@ -16,7 +16,7 @@ namespace FileSplitter.Core
         {
             this.folderPath = path;
             this.numberOfProfiles = numberOfProfiles;
-            this.partioner = new PartitionService(folderPath, numberOfProfiles);
+            this.partitioner = new PartitionService(folderPath, numberOfProfiles);
             filesToDuplicate = new List<string>() { "school.csv", "section.csv" };
             filesToSplit = new List<string>() { "student.csv", "teacher.csv", "studentenrollment.csv", "teacherroster.csv" };
         }
@@ -24,7 +24,7 @@ namespace FileSplitter.Core
 
         public PartitionService GetPartitioner()
         {
-            return partioner;
+            return partitioner;
         }
         public void Generate()
         {
@@ -36,7 +36,7 @@ namespace FileSplitter.Core
         {
             foreach(var fileName in filesToDuplicate)
             {
-                var fileProcessor = new DuplicateFileProcessor(fileName, folderPath, partioner);
+                var fileProcessor = new DuplicateFileProcessor(fileName, folderPath, partitioner);
 
                 WriteContents(fileName, fileProcessor);
             }
@@ -46,9 +46,9 @@ namespace FileSplitter.Core
         {
             foreach (var fileName in filesToSplit)
             {
-                partioner.CreateFileInOutputDirectories(fileName);
+                partitioner.CreateFileInOutputDirectories(fileName);
                 
-                var fileProcessor = new SplitFileProcessor(fileName, folderPath, partioner);
+                var fileProcessor = new SplitFileProcessor(fileName, folderPath, partitioner);
 
                 WriteContents(fileName, fileProcessor);
             }

@@ -36,9 +36,9 @@ namespace FileSplitter.Core
 
             foreach(var record in records)
             {
-                var recordJson = (record as IDictionary<string, object>);
+                var recordFields = (record as IDictionary<string, object>);
 
-                var bucket = hasher.GetBucket(recordJson["SIS ID"].ToString());
+                var bucket = hasher.GetBucket(recordFields["SIS ID"].ToString());
 
                 dirMap[bucket].Add(record);
             }
