@@ -55,7 +55,7 @@ namespace DataConversion
         /// Exports the SIMS entities defined in the schema from the source SIMS export folder to the destination folder path.
         /// </summary>
         /// <param name="destFolderPath">The destination folder.</param>
-        /// <exception cref="Shared.Core.Exceptions.ArgumentException">destFolderPath - +nameof(destFolderPath)+  not found.</exception>
+        /// <exception cref="Shared.Core.Exceptions.ArgumentException">destFolderPath not found.</exception>
         public void ConvertToSdsFiles(string destFolderPath)
         {
             Check.IfTrue(string.IsNullOrWhiteSpace(destFolderPath) || !Directory.Exists(destFolderPath))
