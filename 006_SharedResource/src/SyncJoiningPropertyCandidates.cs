@@ -36,14 +36,14 @@ namespace Shared.Resource
         /// </returns>
         public override bool Equals(object obj)
         {
-            var guid = obj as SyncJoiningPropertyCandidates;
-            if (guid == null)
+            var other = obj as SyncJoiningPropertyCandidates;
+            if (other == null)
             {
                 return false;
             }
 
             // compare both the values for equality, not reference
-            return ColumnName == guid.ColumnName && SampleValue == guid.SampleValue;
+            return ColumnName == other.ColumnName && SampleValue == other.SampleValue;
         }
 
         /// <summary>

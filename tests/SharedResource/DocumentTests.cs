@@ -12,7 +12,7 @@ namespace Tests.SharedResource
     public class DocumentTests
     {
         [Fact]
-        public void F7_StorageDocumentsBuildTheirIdsFromTheirContents()
+        public void StorageDocumentsBuildTheirIdsFromTheirContents()
         {
             var lastCheckedIn = new DateTimeOffset(1970, 1, 2, 0, 0, 0, TimeSpan.Zero);
             var master = new MasterTaskDocument { TaskType = SdsTaskDocumentType.EmailDailyNotification, SdsMetadataDocumentType = SdsMetadataDocumentType.TenantMasterTaskDocument, Region = "eu", LastCheckedInTimeUtc = lastCheckedIn };

@@ -10,7 +10,7 @@ namespace Tests.SharedResource
     public class ErrorTests
     {
         [Fact]
-        public void F5_ErrorMappingsFindTheCommonErrorByCodeAndOperation()
+        public void ErrorMappingsFindTheCommonErrorByCodeAndOperation()
         {
             var mappings = ErrorMappings.Mappings;
 
@@ -28,7 +28,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F6_ExceptionMessages()
+        public void ExceptionMessages()
         {
             var odata = new OdataErrorException(Constants.OdataErrorCodes.ProfileLocked, "locked");
 

@@ -21,7 +21,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F12_SchoolConvertsFromTheDirectoryAndToAndFromGraph()
+        public void SchoolConvertsFromTheDirectoryAndToAndFromGraph()
         {
             var unit = new AAD.EducationAdministrativeUnit { ObjectId = "au-1", DisplayName = "North High", SyncSourceId = "s1", Address = "1 Main St", GradeLow = "09", PrincipalName = "Ann Head", EducationObjectType = "School" };
 
@@ -40,7 +40,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F12_UsersAndGroupsConvert()
+        public void UsersAndGroupsConvert()
         {
             var removed = new Microsoft.Graph.User { Id = "u1", Mail = "a@example.org", UserPrincipalName = "a@example.org", AdditionalData = new Dictionary<string, object> { { "@removed", "deleted" } } };
             var interop = new Graph.Interop.Models.User { Id = "u2", MailNickname = "b" };
@@ -68,7 +68,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F12_SelectKeepsAPropertyWhoseJsonAttributeHasNoName()
+        public void SelectKeepsAPropertyWhoseJsonAttributeHasNoName()
         {
             var select = GraphRequestOptions.Parse<UnnamedJsonProperty>().Select.Split(',');
 
@@ -76,7 +76,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F12_RequestOptionsParseTheQueryOptions()
+        public void RequestOptionsParseTheQueryOptions()
         {
             var options = new List<QueryOption>
             {

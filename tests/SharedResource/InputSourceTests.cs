@@ -41,7 +41,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F13_FolderSourceReadsItsFilesWholeAndByRows()
+        public void FolderSourceReadsItsFilesWholeAndByRows()
         {
             var input = new InputSource(folder);
 
@@ -59,7 +59,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F13_BlobSourceReadsItsBlobsFromTheStore()
+        public void BlobSourceReadsItsBlobsFromTheStore()
         {
             using (var server = new LoopbackBlobServer(folder))
             {

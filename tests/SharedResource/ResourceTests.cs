@@ -23,7 +23,7 @@ namespace Tests.SharedResource
     public class ResourceTests
     {
         [Fact]
-        public void F1_ResourceSerializesItsLinksEmbeddedResourcesAndRel()
+        public void ResourceSerializesItsLinksEmbeddedResourcesAndRel()
         {
             var listing = new StudentListingResource { SchoolId = "s1" };
             listing.Mylinks.Self = new Link("self", "/schools/s1/students");
@@ -41,7 +41,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F2_AuditFieldsAndMetricDimensions()
+        public void AuditFieldsAndMetricDimensions()
         {
             var profile = new SyncProfileResource { InstanceId = "p1", SISId = "sis-1", Version = new Version(2, 1), EnableGuardianSync = true };
             profile.Embedded.SyncConnectionSettings = new SyncConnectionSettingsResource { SyncOption = SyncOption.Hybrid };
@@ -72,7 +72,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F8_EqualityMatchingAndText()
+        public void EqualityMatchingAndText()
         {
             var field = new SyncFieldResource { FieldId = "Student-FirstName", DisplayName = "Given name" };
             var manifest = new ClientManifestResource { BaseUrl = "https://cdn", BuildVersion = "1.2" };
@@ -86,7 +86,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F8_CandidatesAndParameterDescriptionsCompareByValue()
+        public void CandidatesAndParameterDescriptionsCompareByValue()
         {
             var a = new SyncJoiningPropertyCandidates { ColumnName = "SIS ID", SampleValue = "42" };
             var same = new SyncJoiningPropertyCandidates { ColumnName = "SIS ID", SampleValue = "42" };
@@ -106,7 +106,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F9_StatusRules()
+        public void StatusRules()
         {
             var waiting = new ProfileLogicAppStatus { RunStatus = WorkflowRunStatus.Waiting };
             var extracting = new ProfileLogicAppStatus { RunStatus = WorkflowRunStatus.Succeeded, ExtractionStartTime = "2024-01-01" };
@@ -166,7 +166,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F10_DataSourceTypeDisplayNamesComeFromTheResources()
+        public void DataSourceTypeDisplayNamesComeFromTheResources()
         {
             string Name(DataSourceType type) => typeof(DataSourceType).GetField(type.ToString()).GetCustomAttribute<DisplayAttribute>().GetName();
 
@@ -177,7 +177,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F11_RestResponseModelsReadTheirJson()
+        public void RestResponseModelsReadTheirJson()
         {
             var users = JsonConvert.DeserializeObject<OneRosterV11Users>(
                 "{'teachers':[{'sourcedId':'t1','role':'teacher','status':'active','grades':['09','',' '],'orgs':[{'sourcedId':'o1'}],'dateLastModified':'2024-02-03T04:05:06Z'}]}");

@@ -23,7 +23,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F3_ProvidersFillACloneOfTheSisConnectionSettingsAndListTheirSecrets()
+        public void ProvidersFillACloneOfTheSisConnectionSettingsAndListTheirSecrets()
         {
             var sis = CleverSis();
             var csv = new CsvSdsV2DataProvider();
@@ -66,7 +66,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F4_ConverterPicksTheConcreteSettingsTypeAndRefusesAnUnknownOne()
+        public void ConverterPicksTheConcreteSettingsTypeAndRefusesAnUnknownOne()
         {
             var converter = new SynchronizationConnectionSettingsJsonConverter();
             var settings = new JsonSerializerSettings { Converters = { converter } };
@@ -87,7 +87,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F4_WrittenSettingsCarryTheirTypeAndReadBack()
+        public void WrittenSettingsCarryTheirTypeAndReadBack()
         {
             var converter = new SynchronizationConnectionSettingsJsonConverter();
             var serializer = JsonSerializer.Create(new JsonSerializerSettings { Converters = { converter } });
@@ -102,7 +102,7 @@ namespace Tests.SharedResource
         }
 
         [Fact]
-        public void F14_ServiceSettingIsATableEntityKeyedByName()
+        public void ServiceSettingIsATableEntityKeyedByName()
         {
             var setting = new ServiceSetting { Name = "MaxProfiles", Value = "5" };
 

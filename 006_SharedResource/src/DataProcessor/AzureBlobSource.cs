@@ -117,9 +117,7 @@ namespace Shared.Resource.DataProcessor
         {
             var blobNameWithSasToken = this.blobUri.Split('?').First();
             var segments = blobNameWithSasToken.Split('/');
-            var fileName = segments.Last();
-
-            return fileName;
+            return segments.Last();
         }
     }
 }

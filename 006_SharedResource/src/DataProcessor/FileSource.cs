@@ -93,9 +93,7 @@ namespace Shared.Resource.DataProcessor
         public string GetFileName()
         {
             var segments = this.filePath.Split('\\', '/');
-            var fileName = segments.Last();
-
-            return fileName;
+            return segments.Last();
         }
 
         public DateTimeOffset GetLastModifiedDateTimeOffset()

@@ -90,10 +90,10 @@ namespace Shared.Resource.GraphResources
         {
             foreach (var pi in source.GetType().GetProperties())
             {
-                PropertyInfo pi2 = this.GetType().GetProperty(pi.Name, pi.PropertyType);
-                if (pi2 != null)
+                PropertyInfo target_pi = this.GetType().GetProperty(pi.Name, pi.PropertyType);
+                if (target_pi != null)
                 {
-                    pi2.SetValue(this, pi.GetValue(source));
+                    target_pi.SetValue(this, pi.GetValue(source));
                 }
             }
         }

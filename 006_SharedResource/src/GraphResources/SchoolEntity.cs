@@ -88,7 +88,7 @@ namespace Shared.Resource.GraphResources
 
         public SchoolResource ToSchoolResource()
         {
-            var t = new SchoolResource
+            return new SchoolResource
             {
                 Name = this.DisplayName,
                 SchoolId = this.SyncSourceId,
@@ -104,7 +104,6 @@ namespace Shared.Resource.GraphResources
                 PrincipalName = this.PrincipalName,
                 PrincipalEmail = this.PrincipalEmail
             };
-            return t;
         }
     }
 }

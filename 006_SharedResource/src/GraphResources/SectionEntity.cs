@@ -64,7 +64,7 @@ namespace Shared.Resource.GraphResources
 
         public SectionResource ToSectionResource()
         {
-            var t = new SectionResource
+            return new SectionResource
             {
                 GraphId = ObjectId,
                 SectionId = SectionId,
@@ -84,7 +84,6 @@ namespace Shared.Resource.GraphResources
                 CourseSubject = CourseSubject,
                 CreatedDateTime = CreatedDateTime?.ToString(DateFormat) ?? string.Empty
             };
-            return t;
         }
     }
 }
