@@ -676,14 +676,14 @@ namespace DataProcessor.Utility
                 string sourceJoiningPropertyKey = mapping?.Mappings.First(mappings => mappings.IsJoiningProperty).Source;
                 if (referenceCsvData[mapping.MappingName]?.Rows != null)
                 {
-                    foreach (var x in referenceCsvData[mapping.MappingName].Rows.Where(x => x.ContainsKey(sourceJoiningPropertyKey)))
+                    foreach (var referenceRow in referenceCsvData[mapping.MappingName].Rows.Where(row => row.ContainsKey(sourceJoiningPropertyKey)))
                     {
                         if (!joiningCsvData.ContainsKey(mapping.MappingName))
                         {
                             joiningCsvData.Add(mapping.MappingName, new Dictionary<string, Dictionary<string, string>>());
                         }
 
-                        joiningCsvData[mapping.MappingName][x[sourceJoiningPropertyKey]] = x;
+                        joiningCsvData[mapping.MappingName][referenceRow[sourceJoiningPropertyKey]] = referenceRow;
                     }
                 }
             }
@@ -1006,13 +1006,13 @@ namespace DataProcessor.Utility
         {
             var csvContent = new Dictionary<string, string>();
 
-            foreach (var key in targetCSVFileModel)
+            foreach (var targetFile in targetCSVFileModel)
             {
                 var fileContent = SerializationHelper.CreateFileContentForCsv(
-                    rows: key.Value.Rows,
-                    headers: key.Value.Headers,
+                    rows: targetFile.Value.Rows,
+                    headers: targetFile.Value.Headers,
                     mapRequiredColumns: true);
-                csvContent.Add(key.Key, fileContent);
+                csvContent.Add(targetFile.Key, fileContent);
             }
 
             return csvContent;
@@ -1084,8 +1084,7 @@ namespace DataProcessor.Utility
                 rows.Add(rowData);
             }
 
-            string output = string.Join("\n", rows);
-            return output;
+            return string.Join("\n", rows);
         }
     }
 }

@@ -29,7 +29,6 @@ namespace DataProcessor.Utility
 
         public async Task<List<EntityData>> GetResourceDataAsync<TSourceEntity>(PropertyMapping anchorProperty, IEnumerable<string> queryFilters = null) where TSourceEntity : class, new()
         {
-            var result = new List<EntityData>();
             var entities = await this.GetResourcesEntitiesAsync<TSourceEntity>(queryFilters);
 
             return this.ConvertToRowData(entities, anchorProperty);
@@ -112,7 +111,6 @@ namespace DataProcessor.Utility
 
         private List<EntityData> ConvertToRowData<TSourceEntity>(List<TSourceEntity> entities, PropertyMapping anchorProperty) where TSourceEntity : new()
         {
-            var rowDataList = new List<EntityData>();
             var properties = typeof(TSourceEntity).GetProperties();
             var concurrentRowDataList = new ConcurrentBag<EntityData>();
 

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.DataProcessor.Conversion
 {
-    /// <summary>Job C6: CSVToContentConverter.Convert driven by the conversion schema's id.</summary>
+    /// <summary>CSVToContentConverter.Convert driven by the conversion schema's id.</summary>
     public class ConvertTests : ConversionTestBase
     {
         private const string Users = "sourcedId,role,orgSourcedIds,termSourcedId,username\nu1,teacher,\"o1,o2\",t1,ann\nu2,student,o1,t1,bob\nu3,aide,o2,t1,cy\n";

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests.DataProcessor.Conversion
 {
-    /// <summary>Job C12: mapping expressions as the converter evaluates them, from the values of their source keys.</summary>
+    /// <summary>Mapping expressions as the converter evaluates them, from the values of their source keys.</summary>
     public class ExpressionTests
     {
         [Theory]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.DataProcessor.Conversion
 {
-    /// <summary>Jobs C7 to C11: the converter's whole-file fixes as the extraction steps call them.</summary>
+    /// <summary>The converter's whole-file fixes as the extraction steps call them.</summary>
     public class FileContentTests : ConversionTestBase
     {
         private const string Full = "sourcedId,status,name\n1,active,A\n2,active,B\n3,active,C\n";

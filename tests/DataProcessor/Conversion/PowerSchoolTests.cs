@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.DataProcessor.Conversion
 {
-    /// <summary>Job C13: PowerSchool API collections, where a one-item collection comes as an object.</summary>
+    /// <summary>PowerSchool API collections, where a one-item collection comes as an object.</summary>
     public class PowerSchoolTests
     {
         [Theory]
