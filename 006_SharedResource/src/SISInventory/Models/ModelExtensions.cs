@@ -49,7 +49,7 @@ namespace Shared.Resource.SISInventory.Models
                 .SelectMany(entity => entity.EntityProperties
                     .Select(prop => prop.ToSyncFieldResource(entity.Name))));
 
-            var listing = new SyncFieldListingResource
+            return new SyncFieldListingResource
             {
                 Embedded =
                 {
@@ -57,8 +57,6 @@ namespace Shared.Resource.SISInventory.Models
                     SyncObjectGroups = new Collection<SyncObjectGroupResource>(groups),
                 }
             };
-
-            return listing;
         }
 
         /// <summary>

@@ -159,9 +159,8 @@ namespace Shared.Resources.ErrorMappings
             if (Mappings.CommonErrors.Any(error => error.ErrorCode.Equals(errorCode, StringComparison.OrdinalIgnoreCase)
             && error.Operation.Equals(operation, StringComparison.OrdinalIgnoreCase)))
             {
-                var commonError = Mappings.CommonErrors.First(error => error.ErrorCode.Equals(errorCode, StringComparison.OrdinalIgnoreCase) 
+                return Mappings.CommonErrors.First(error => error.ErrorCode.Equals(errorCode, StringComparison.OrdinalIgnoreCase) 
                 && error.Operation.Equals(operation, StringComparison.OrdinalIgnoreCase));
-                return commonError;
 
             }
             return null;
