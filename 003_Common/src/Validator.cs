@@ -334,8 +334,8 @@ namespace Common
 
                 if (enumsForEntity.Any())
                 {
-                    PropertyDefinition anchorStudentPropertyDefinition = properties.First(fieldResource => fieldResource.IsAnchor);
-                    fileDataValidationRules.Add(new EnumDataValidationRule(enumsForEntity, anchorStudentPropertyDefinition.Name, MessageType.Error, false, emptyFields));
+                    PropertyDefinition anchorPropertyDefinition = properties.First(fieldResource => fieldResource.IsAnchor);
+                    fileDataValidationRules.Add(new EnumDataValidationRule(enumsForEntity, anchorPropertyDefinition.Name, MessageType.Error, false, emptyFields));
                 }
             }
 
@@ -346,17 +346,17 @@ namespace Common
 
                 foreach (var validationMessage in validationMessages)
                 {
-                    int importance = validationMessage.RowData == null || validationMessage.RowData.Count == 0 ? 1 : validationMessage.RowData.Count;
+                    int messageCount = validationMessage.RowData == null || validationMessage.RowData.Count == 0 ? 1 : validationMessage.RowData.Count;
                     switch (validationMessage.Type)
                     {
                         case MessageType.Warning:
-                            validationResult.Warnings += importance;
+                            validationResult.Warnings += messageCount;
                             break;
                         case MessageType.Error:
-                            validationResult.Errors += importance;
+                            validationResult.Errors += messageCount;
                             break;
                         case MessageType.CriticalError:
-                            validationResult.CriticalErrors += importance;
+                            validationResult.CriticalErrors += messageCount;
                             break;
                     }
                 }
